@@ -1,0 +1,9 @@
+/*
+ * OnPostCalibrationGazeData handler type; gazeDataHolder arrives as an IDispatch-marshaled object
+ * that may be null.
+ */
+namespace TetComp
+{
+    [global::System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void DTetClientEvents_OnPostCalibrationGazeDataEventHandler([global::System.Runtime.InteropServices.In][global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)] object? gazeDataHolder);
+}
