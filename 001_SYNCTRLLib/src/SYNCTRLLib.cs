@@ -593,7 +593,7 @@ namespace SYNCTRLLib
     [ComSourceInterfaces("SYNCTRLLib._ISynAPICtrlEvents\0\0")]
     [Guid("F418EBA0-6A10-4482-AC2B-2D10C807073A")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class SynAPICtrlClass : _ISynAPICtrlEvents_Event, ISynAPICtrl, SynAPICtrl
+    public partial class SynAPICtrlClass : _ISynAPICtrlEvents_Event, ISynAPICtrl, SynAPICtrl
     {
         /// <summary>
         /// extern members have no managed body; the runtime forwards each call to the underlying

@@ -8,7 +8,7 @@ namespace SYNCTRLLib
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces("SYNCTRLLib._ISynDeviceCtrlEvents\0\0")]
     [ComImport]
-    public class SynDeviceCtrlClass : ISynDeviceCtrl, SynDeviceCtrl, _ISynDeviceCtrlEvents_Event
+    public partial class SynDeviceCtrlClass : ISynDeviceCtrl, SynDeviceCtrl, _ISynDeviceCtrlEvents_Event
     {
         [DispId(1)]
         public extern virtual void Select(int lDeviceHandle);
@@ -160,6 +160,9 @@ namespace SYNCTRLLib
         SP_IsMiddleButtonLock = 0x1000015A,
         SP_Button4Action = 0x1000015B,
         SP_Button5Action = 0x1000015C,
+        SP_ConfigurationFlags = 0x1000015D,
+        SP_EnhancedMode = 0x1000015E,
+        SP_ExtendedMode = 0x1000015F,
         SP_DisablePDIfExtPresent = 0x1000016C,
         SP_VerticalScrollingFlags = 0x1000016D,
         SP_HorizontalScrollingFlags = 0x1000016E,

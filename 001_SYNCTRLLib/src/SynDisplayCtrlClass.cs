@@ -8,7 +8,7 @@ namespace SYNCTRLLib
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("SYNCTRLLib._ISynDisplayCtrlEvents\0\0")]
     [ComImport]
-    public class SynDisplayCtrlClass : ISynDisplayCtrl, SynDisplayCtrl, _ISynDisplayCtrlEvents_Event
+    public partial class SynDisplayCtrlClass : ISynDisplayCtrl, SynDisplayCtrl, _ISynDisplayCtrlEvents_Event
     {
         [DispId(1)]
         public extern virtual int GetLongProperty(SynDisplayProperty eProperty);

@@ -1,8 +1,8 @@
 /*
  * A fixed tool-window dialog that lets the user pick a touchpad from a list. On load it adds one
- * row per entry in the touchpad's AvailableDevices, labelled by list position, and preselects the
- * row matching CurrentDevice. After OK or Cancel closes the dialog, Device returns the selected
- * row index.
+ * row per entry in the touchpad's AvailableDevices, labelled by its device id, and preselects the
+ * row of CurrentDevice. After OK or Cancel closes the dialog, Device returns the selected
+ * device id.
  */
 using System;
 using System.Drawing;
@@ -133,9 +133,9 @@ namespace EdgeWrite.Touchpad
 			ArrayList devices = touchpad.AvailableDevices;
 			for (int i=0; i<devices.Count; i++) 
 			{
-				List.Items.Add(i);
+				List.Items.Add(devices[i]);
 			}
-			List.SelectedIndex = touchpad.CurrentDevice;
+			List.SelectedIndex = devices.IndexOf(touchpad.CurrentDevice);
 		}
 		#endregion
 
@@ -147,7 +147,7 @@ namespace EdgeWrite.Touchpad
 		public int Device
 		{
 			// Returns -1 when no row is selected, as ListBox does.
-			get { return List.SelectedIndex; }
+			get { return (int)List.SelectedItem; }
 		}
 
 		#endregion

@@ -1338,6 +1338,8 @@ namespace EdgeWrite.Touchpad
         /// </summary>
         private void OnTouchpadFingerUp(Touchpad.Touchpad_EventArgs e)
         {
+            // the touchpad's lift timer raises this on a pool thread
+            if (InvokeRequired) { BeginInvoke(new Touchpad.Touchpad_Event(OnTouchpadFingerUp), e); return; }
             if (!_ew.IsDefining) _ew.Recognize(true);
             Invalidate();
         }
@@ -1662,7 +1664,7 @@ namespace EdgeWrite.Touchpad
         private void DrawConnected_Click(object sender, System.EventArgs e)
         {
             DrawConnected.Checked = !DrawConnected.Checked;
-            _pw.PointConnection = (DrawConnected.Checked ? Painter.PointConnectionStyle.Line : 0);
+            _pw.PointConnection = (DrawConnected.Checked ? Painter.PointConnectionStyle.Straight : 0);
             this.Invalidate();
         }
 

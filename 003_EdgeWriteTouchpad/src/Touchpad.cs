@@ -56,12 +56,12 @@ namespace EdgeWrite.Touchpad
         /// <summary>
         /// Syntouch control.
         /// </summary>
-        private SynAPICtrlClass api;
+        private SynAPICtrl api;
 
         /// <summary>
         /// Access to pointing device assuming given versions of services.
         /// </summary>
-        private SynDeviceCtrlClass device;
+        private SynDeviceCtrl device;
 
         /// <summary>
         /// Whether the touchpad is on the front or the back of the Pocket PC.
@@ -173,7 +173,7 @@ namespace EdgeWrite.Touchpad
 				int index = -1;
 				while (true) 
 				{
-					index = api.FindDevice(SynConnectionType.SP_Serial, SynDeviceType.SP_TouchPad, index);
+					index = api.FindDevice(SynConnectionType.SE_ConnectionCOM, SynDeviceType.SE_DeviceTouchPad, index);
 					if (index < 0)
 						break;
 
@@ -189,7 +189,7 @@ namespace EdgeWrite.Touchpad
 		/// <summary>
 		/// The currently used device.
 		/// </summary>
-		public int CurrentDevice { get { return device.GetLongProperty(SynDeviceProperty.SP_DeviceID); } }
+		public int CurrentDevice { get { return device.GetLongProperty(SynDeviceProperty.SP_Handle); } }
 
 		/// <summary>
 		/// Suspend touchpad operation while the device is resuming or suspending
@@ -328,7 +328,7 @@ namespace EdgeWrite.Touchpad
 		{
 			/// Read the packet
 			/// 
-			SynPacketCtrl packet = new SynPacketCtrlClass();
+			SynPacketCtrl packet = Create<SynPacketCtrl>();
 			// Only a positive LoadPacket result is used, and packets are dropped while
 			// ignorePackets is set or when X and Y both read 1024. Packets with no finger present
 			// change nothing, so a lift is noticed only when the timer expires.
@@ -338,16 +338,16 @@ namespace EdgeWrite.Touchpad
 			{
 				/// Don't try to compute coordinates if they are the weird ones for no reason
 				/// 
-				if (packet.X == 1024 && packet.Y == 1024)
+				if (packet.GetLongProperty(SynPacketProperty.SP_X) == 1024 && packet.GetLongProperty(SynPacketProperty.SP_Y) == 1024)
 					return;
 
 				/// Check if the finger is in the device at all
 				/// 
-				if (((SynFingerState)packet.FingerState & SynFingerState.SF_FingerPresent) != 0) 
+				if (((SynFingerFlags)packet.GetLongProperty(SynPacketProperty.SP_FingerState) & SynFingerFlags.SF_FingerPresent) != 0) 
 				{
 					/// Rotate the point
 					/// 
-					Point pt = RotatePoint(new Point(packet.X, packet.Y), rotation);
+					Point pt = RotatePoint(new Point(packet.GetLongProperty(SynPacketProperty.SP_X), packet.GetLongProperty(SynPacketProperty.SP_Y)), rotation);
 
 					// The first packet with a finger starts a stroke: FingerDown gets the rotated
 					// point, which becomes lastPt, and a timer is armed for LiftDelay milliseconds
@@ -464,7 +464,7 @@ namespace EdgeWrite.Touchpad
 			// only the reported orientation changes.
 			device.SetLongProperty(SynDeviceProperty.SP_EnhancedMode, enh);
 			device.SetLongProperty(SynDeviceProperty.SP_ExtendedMode, ext);
-			device.SetLongProperty(SynDeviceProperty.SP_ReportedOrientation, degrees);
+			device.SetLongProperty(SynDeviceProperty.SP_MotionRotationAngle, degrees);
 		}
 
 
@@ -473,10 +473,10 @@ namespace EdgeWrite.Touchpad
 			// Builds the unrotated sensor rectangle from the device's default minimum and maximum
 			// coordinates.
 			Rectangle currentBezel = Rectangle.Empty;
-			currentBezel.X = device.GetLongPropertyDefault(SynDeviceProperty.SP_MinXCoord);
-			currentBezel.Y = device.GetLongPropertyDefault(SynDeviceProperty.SP_MinYCoord);
-			currentBezel.Width = device.GetLongPropertyDefault(SynDeviceProperty.SP_MaxXCoord) - currentBezel.X;
-			currentBezel.Height = device.GetLongPropertyDefault(SynDeviceProperty.SP_MaxYCoord) - currentBezel.Y;
+			currentBezel.X = device.GetLongPropertyDefault(SynDeviceProperty.SP_XLoSensor);
+			currentBezel.Y = device.GetLongPropertyDefault(SynDeviceProperty.SP_YLoSensor);
+			currentBezel.Width = device.GetLongPropertyDefault(SynDeviceProperty.SP_XHiSensor) - currentBezel.X;
+			currentBezel.Height = device.GetLongPropertyDefault(SynDeviceProperty.SP_YHiSensor) - currentBezel.Y;
 
 			// Each case applies the same transform as RotatePoint, so rotated points fall inside
 			// the bezel. E.g. X 1000 to 6000 and Y 1000 to 5000 give X 1000, Y -6000, width 4000,

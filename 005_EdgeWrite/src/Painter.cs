@@ -517,10 +517,10 @@ namespace EdgeWrite
 							pt.X        - 0.25f*dX + yy*jj*count,
 							pt.Y        - 0.25f*dY + xx*kk*count);
 						g.DrawBezier(pen,
-							lastDrawn,
+							(PointF)lastDrawn,
 							cA,
 							cB,
-							pt);
+							(PointF)pt);
 						rgKeys[rgKey] = count + 1;
 						rgKeys[rgKeyNeg] = count + 1;
 					} // end if not first drawn point

@@ -1,0 +1,77 @@
+/*
+ * The other half of Touchpad: it creates the driver's objects, in one place, and opens a device.
+ * Where the driver's COM server is absent, the appSettings key "TouchpadDriver" in the program's
+ * .config names the stand-in types, with {0} for the interface name (SynAPICtrl, SynDeviceCtrl,
+ * SynPacketCtrl).
+ */
+using System;
+using System.Configuration;
+using System.Runtime.InteropServices;
+using SYNCTRLLib;
+
+namespace EdgeWrite.Touchpad
+{
+	public partial class Touchpad
+	{
+		/// <summary>
+		/// Set once creating a COM object has failed, so that later objects come from the stand-in.
+		/// </summary>
+		private static bool comServerAbsent;
+
+		/// <summary>
+		/// Initialize the driver with the given touchpad device, as found by AvailableDevices.
+		/// </summary>
+		public Touchpad.InitResult Initialize(int deviceHandle)
+		{
+			try
+			{
+				api = Create<SynAPICtrl>();
+				api.Activate();
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine(e.Message);
+				api = null;
+				return InitResult.DriverError;
+			}
+
+			if (!AvailableDevices.Contains(deviceHandle))
+			{
+				device = null;
+				return InitResult.DeviceError;
+			}
+
+			device = Create<SynDeviceCtrl>();
+			device.Select(deviceHandle);
+			device.Activate();
+			device.SetLongProperty(SynDeviceProperty.SP_ConfigurationFlags, (int)SynConfigurationFlags.SCF_EnableDevicePacketLoading);
+			device.Acquire((int)SynModeType.SP_AbsoluteMode);
+			ignorePackets = false;
+			device.OnPacket += new _ISynDeviceCtrlEvents_OnPacketEventHandler(Touchpad_OnPacket);
+			Rotate(rotation);
+			return InitResult.NoError;
+		}
+
+		/// <summary>
+		/// Creates the driver's object for an interface: its COM class, or else the stand-in that
+		/// the program's .config names.
+		/// </summary>
+		private static T Create<T>()
+		{
+			if (!comServerAbsent)
+			{
+				try
+				{
+					CoClassAttribute coClass = (CoClassAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(CoClassAttribute));
+					return (T)Activator.CreateInstance(coClass.CoClass);
+				}
+				catch (Exception)
+				{
+					comServerAbsent = true;
+				}
+			}
+			string standIn = ConfigurationManager.AppSettings["TouchpadDriver"];
+			return (T)Activator.CreateInstance(Type.GetType(String.Format(standIn, typeof(T).Name), true));
+		}
+	}
+}
