@@ -1,7 +1,7 @@
 /*
  * The other half of Touchpad: it creates the driver's objects, in one place, and opens a device.
- * Where the driver's COM server is absent, the appSettings key "TouchpadDriver" in the program's
- * .config names the stand-in types, with {0} for the interface name (SynAPICtrl, SynDeviceCtrl,
+ * Where the driver's COM server is absent (as on Linux), the appSettings key "TouchpadDriver" in the
+ * program's .config names the stand-in types, with {0} for the interface name (SynAPICtrl, SynDeviceCtrl,
  * SynPacketCtrl).
  */
 using System;
@@ -13,11 +13,6 @@ namespace EdgeWrite.Touchpad
 {
 	public partial class Touchpad
 	{
-		/// <summary>
-		/// Set once creating a COM object has failed, so that later objects come from the stand-in.
-		/// </summary>
-		private static bool comServerAbsent;
-
 		/// <summary>
 		/// Initialize the driver with the given touchpad device, as found by AvailableDevices.
 		/// </summary>
@@ -53,25 +48,16 @@ namespace EdgeWrite.Touchpad
 		}
 
 		/// <summary>
-		/// Creates the driver's object for an interface: its COM class, or else the stand-in that
-		/// the program's .config names.
+		/// Creates the driver's object for an interface: the stand-in that the program's .config
+		/// names, or else its COM class.
 		/// </summary>
 		private static T Create<T>()
 		{
-			if (!comServerAbsent)
-			{
-				try
-				{
-					CoClassAttribute coClass = (CoClassAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(CoClassAttribute));
-					return (T)Activator.CreateInstance(coClass.CoClass);
-				}
-				catch (Exception)
-				{
-					comServerAbsent = true;
-				}
-			}
 			string standIn = ConfigurationManager.AppSettings["TouchpadDriver"];
-			return (T)Activator.CreateInstance(Type.GetType(String.Format(standIn, typeof(T).Name), true));
+			if (standIn != null)
+				return (T)Activator.CreateInstance(Type.GetType(String.Format(standIn, typeof(T).Name), true));
+			CoClassAttribute coClass = (CoClassAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(CoClassAttribute));
+			return (T)Activator.CreateInstance(coClass.CoClass);
 		}
 	}
 }
