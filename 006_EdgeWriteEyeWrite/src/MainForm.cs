@@ -138,7 +138,7 @@ namespace EdgeWrite.EyeWrite {
       _ew.IsInfinite = true;
       _ew.LockCorners(true, false);
       _ew.CancelOutside = false;
-      _ew.Painter.PointConnection = Painter.PointConnectionStyle.Closed;
+      _ew.Painter.PointConnection = Painter.PointConnectionStyle.Straight;
       _ew.Painter.PointRadius = 4;
       _ew.Painter.DrawResult = false;
 

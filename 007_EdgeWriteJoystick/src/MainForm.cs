@@ -84,9 +84,9 @@ namespace EdgeWrite.Joystick {
     private Axis _axis;
 
     // region groupings
-    private const EwRegion Corners = EwRegion.UpperRight | EwRegion.LowerLeft | EwRegion.LowerRight | EwRegion.UpperLeft;
-    private const EwRegion Edges = EwRegion.Left | EwRegion.Up | EwRegion.Right | EwRegion.Down;
-    private const EwRegion SideEdges = EwRegion.Left | EwRegion.Right;
+    private const EwRegion Corners = EwRegion.TopRight | EwRegion.BottomLeft | EwRegion.BottomRight | EwRegion.TopLeft;
+    private const EwRegion Edges = EwRegion.LeftEdge | EwRegion.TopEdge | EwRegion.RightEdge | EwRegion.BottomEdge;
+    private const EwRegion SideEdges = EwRegion.LeftEdge | EwRegion.RightEdge;
     
     /// <summary>
     /// Tick time at which the current dwell began. Zero means no dwell is being timed, so every
@@ -685,6 +685,12 @@ namespace EdgeWrite.Joystick {
     #endregion
 
 
+    [STAThread]
+    static void Main() {
+      Application.Run( new MainForm() );
+    }
+
+
     public MainForm() {
       InitializeComponent();
 
@@ -731,7 +737,7 @@ namespace EdgeWrite.Joystick {
       _ew.CancelOutside = false;
 
       _pw.PointRadius = 3;
-      _pw.PointConnection = Painter.PointConnectionStyle.Centerline;
+      _pw.PointConnection = Painter.PointConnectionStyle.Straight;
       _pw.Regions = Corners | EwRegion.Center;
       _pw.ResultFont = new Font( FontFamily.GenericMonospace, 14, FontStyle.Bold );
       
@@ -908,12 +914,12 @@ namespace EdgeWrite.Joystick {
         }
 
         // arrive at Left or Right edge?
-        if( (zone & (EwRegion.Left)) != 0 
-         || (zone & (EwRegion.Right)) != 0 ) {
+        if( (zone & (EwRegion.LeftEdge)) != 0 
+         || (zone & (EwRegion.RightEdge)) != 0 ) {
           // The left edge and the right edge are tracked apart, so the flags show which side began
           // the dwell.
-          _wasEdgeBksp = (zone & EwRegion.Left) != 0;
-          _wasEdgeSpace = (zone & EwRegion.Right) != 0;
+          _wasEdgeBksp = (zone & EwRegion.LeftEdge) != 0;
+          _wasEdgeSpace = (zone & EwRegion.RightEdge) != 0;
 
           if( _enteredCenter == 0 ) {
             _enteredCenter = now;
@@ -979,10 +985,10 @@ namespace EdgeWrite.Joystick {
       // side shrink to 12.5% of the plane. Any other arrival puts all corners back to 33%.
       const float percent = 0.125f;
     
-      if( _axis == Axis.Right && (zone == EwRegion.UpperRight || zone == EwRegion.LowerRight) ) {
-        _ew.SetPercent( EwRegion.LowerLeft | EwRegion.UpperLeft, new SizeF( percent, percent ), false );
-      } else if( _axis == Axis.Left && (zone == EwRegion.LowerLeft || zone == EwRegion.UpperLeft) ) {
-        _ew.SetPercent( EwRegion.UpperRight | EwRegion.LowerRight, new SizeF( percent, percent ), false );
+      if( _axis == Axis.Right && (zone == EwRegion.TopRight || zone == EwRegion.BottomRight) ) {
+        _ew.SetPercent( EwRegion.BottomLeft | EwRegion.TopLeft, new SizeF( percent, percent ), false );
+      } else if( _axis == Axis.Left && (zone == EwRegion.BottomLeft || zone == EwRegion.TopLeft) ) {
+        _ew.SetPercent( EwRegion.TopRight | EwRegion.BottomRight, new SizeF( percent, percent ), false );
       } else {
         _ew.SetPercent( Corners, new SizeF( 0.33f, 0.33f), false );
       }
