@@ -10,7 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 using WobbrockLib.Devices;
 using WobbrockLib.Types;
-using WobbrockLib.UI;
 
 namespace EdgeWrite.EyeWrite {
   [System.Serializable]
@@ -70,6 +69,13 @@ namespace EdgeWrite.EyeWrite {
     private byte[] _sndNonrec;                            // non-recognition sound bytes
     private byte[] _sndRec;                               // recognition sound bytes
 
+    [STAThread]
+    static void Main() {
+      MainForm form = Deserialize(Path.Combine(Application.StartupPath, "settings.ini"));
+      if(form == null) form = new MainForm();
+      Application.Run(form);
+    }
+
     public MainForm() {
       // 
       // constructor
@@ -96,8 +102,8 @@ namespace EdgeWrite.EyeWrite {
       // initialize recognition fileds
       //
       _ew.DisableModes = true;
-      _ew.SetPercent(EwRegion.Regions, new SizeF(0.40F, 0.40F), false);
-      _ew.Painter.Regions |= EwRegion.Regions;
+      _ew.SetPercent(EwRegion.Corners, new SizeF(0.40F, 0.40F), false);
+      _ew.Painter.Regions |= EwRegion.Corners;
 
       //
       // center the EyeWrite window
@@ -114,7 +120,15 @@ namespace EdgeWrite.EyeWrite {
       // common constructor called by other constructors
       //
 
-      // build controls
+      // build controls (the recognizer first: Mono's font scaling resizes the form while it is built)
+      _ew = new Recognizer();
+      _ew.IsInfinite = true;
+      _ew.LockCorners(true, false);
+      _ew.CancelOutside = false;
+      _ew.Painter.PointConnection = Painter.PointConnectionStyle.Straight;
+      _ew.Painter.PointRadius = 4;
+      _ew.Painter.DrawResult = false;
+
       this.InitializeComponent();
       this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
 
@@ -133,14 +147,6 @@ namespace EdgeWrite.EyeWrite {
       _sndCorner = WobbrockLib.Devices.SoundEx.LoadSoundResource(typeof(MainForm), "rsc.Corner.wav");
       _sndNonrec = WobbrockLib.Devices.SoundEx.LoadSoundResource(typeof(MainForm), "rsc.Nonrec.wav");
       _sndRec = WobbrockLib.Devices.SoundEx.LoadSoundResource(typeof(MainForm), "rsc.Rec.wav");
-
-      _ew = new Recognizer();
-      _ew.IsInfinite = true;
-      _ew.LockCorners(true, false);
-      _ew.CancelOutside = false;
-      _ew.Painter.PointConnection = Painter.PointConnectionStyle.Straight;
-      _ew.Painter.PointRadius = 4;
-      _ew.Painter.DrawResult = false;
 
       // Initialize object used to synchronize access to events.
       // Failure to syncrhonize access to these events will lead to errors when
@@ -235,8 +241,8 @@ namespace EdgeWrite.EyeWrite {
 
       // store recognition vars
       info.AddValue("DisableModes", _ew.DisableModes);
-      info.AddValue("CornerSize", _ew.GetPercent(EwRegion.UpperLeft, false).Width);
-      info.AddValue("DrawCorners", ((_ew.Painter.Regions & EwRegion.Regions) != 0));
+      info.AddValue("CornerSize", _ew.GetPercent(EwRegion.TopLeft, false).Width);
+      info.AddValue("DrawCorners", ((_ew.Painter.Regions & EwRegion.Corners) != 0));
 
       // more vars
       info.AddValue("Size", this.Size);
@@ -271,9 +277,9 @@ namespace EdgeWrite.EyeWrite {
 
       // restore recognition vars
       _ew.DisableModes = info.GetBoolean("DisableModes");
-      _ew.SetPercent(EwRegion.Regions, new SizeF(info.GetSingle("CornerSize"), info.GetSingle("CornerSize")), false);
-      if(info.GetBoolean("DrawCorners")) _ew.Painter.Regions |= EwRegion.Regions;
-      else _ew.Painter.Regions &= (~EwRegion.Regions);
+      _ew.SetPercent(EwRegion.Corners, new SizeF(info.GetSingle("CornerSize"), info.GetSingle("CornerSize")), false);
+      if(info.GetBoolean("DrawCorners")) _ew.Painter.Regions |= EwRegion.Corners;
+      else _ew.Painter.Regions &= (~EwRegion.Corners);
 
       // restore other vars
       this.Size = (Size) info.GetValue("Size", this.Size.GetType());
@@ -331,7 +337,7 @@ namespace EdgeWrite.EyeWrite {
         _keyboard.Uninstall();        
       }
 
-      Serialize(Application.StartupPath + "\\settings.ini");      
+      Serialize(Path.Combine(Application.StartupPath, "settings.ini"));      
     }
 
     private void MainForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
@@ -340,16 +346,16 @@ namespace EdgeWrite.EyeWrite {
       Point pt;
 
       if(_lookingAway == true) {
-        pt = this.GetCenterOf(EwRegion.Null);
+        pt = this.GetCenterOf(EwRegion.None);
         e.Graphics.FillEllipse(Brushes.Salmon, new Rectangle(pt.X - 8, pt.Y - 8, 16, 16));
       }
       else {
-        for(EwRegion region = EwRegion.UpperLeft; region <= EwRegion.LowerLeft; region = (EwRegion) ((int) region << 1)) {
+        for(EwRegion region = EwRegion.TopLeft; region <= EwRegion.BottomLeft; region = (EwRegion) ((int) region << 1)) {
           pt = this.GetCenterOf(region);
           e.Graphics.FillEllipse(Brushes.MediumBlue, new Rectangle(pt.X-8, pt.Y-8, 16, 16));
         }
         
-        pt = this.GetCenterOf(EwRegion.Null);
+        pt = this.GetCenterOf(EwRegion.None);
         e.Graphics.FillEllipse((_ew.HasCorners ? Brushes.Salmon : Brushes.MediumBlue), new Rectangle(pt.X-8, pt.Y-8, 16, 16));
         
         if(_ew.HasPoints == true) {
@@ -387,7 +393,7 @@ namespace EdgeWrite.EyeWrite {
     private void MainForm_MouseEnter(object sender, System.EventArgs e) {
       if(_active == true && _lookingAway == true) {
         _lookingAway = false;
-        Cursor.Position = this.PointToScreen(this.GetCenterOf(EwRegion.Null));
+        Cursor.Position = this.PointToScreen(this.GetCenterOf(EwRegion.None));
         this.Invalidate();
       }
     }
@@ -464,7 +470,7 @@ namespace EdgeWrite.EyeWrite {
 
       // perform hit test
       EwRegion hit = _ew.HitTest(this.PointToClient(e.Location));
-      if((hit & EwRegion.Regions) == 0) {
+      if((hit & EwRegion.Corners) == 0) {
         // outside regions
 
         if(_entryTime != -1) {
@@ -554,7 +560,7 @@ namespace EdgeWrite.EyeWrite {
       this.ResetTiming();
 
       // reset recognition engine, reset and center the cursor
-      Cursor.Position = this.PointToScreen(this.GetCenterOf(EwRegion.Null));
+      Cursor.Position = this.PointToScreen(this.GetCenterOf(EwRegion.None));
 
       EwResult ewr = _ew.Recognize(true);
       _lastPeek = ewr;
@@ -567,7 +573,7 @@ namespace EdgeWrite.EyeWrite {
       Thread.Sleep(200);
 
       // reset and center the cursor again
-      Cursor.Position = this.PointToScreen(GetCenterOf(EwRegion.Null));
+      Cursor.Position = this.PointToScreen(GetCenterOf(EwRegion.None));
 
       Monitor.Exit(_lockObject);
     }
@@ -590,7 +596,7 @@ namespace EdgeWrite.EyeWrite {
       this.BackColor = Color.White;
       StatusLabel.Text = "Active";
 
-      Cursor.Position = this.PointToScreen(this.GetCenterOf(EwRegion.Null));
+      Cursor.Position = this.PointToScreen(this.GetCenterOf(EwRegion.None));
       _active = true;
     }
 
@@ -611,7 +617,7 @@ namespace EdgeWrite.EyeWrite {
       // gets the absolute screen coordinates of the center of the given recognition region or the form (if region is Null)
       //
 
-      if(rgn == EwRegion.Null) {
+      if(rgn == EwRegion.None) {
         // form region
         PointF ptf = _ew.Plane.Center;
         return new Point((int) ptf.X, (int) ptf.Y);
@@ -711,8 +717,8 @@ namespace EdgeWrite.EyeWrite {
       f.DisableModes = _ew.DisableModes;
       f.PlaySounds = _playSounds;
       f.FlashBoundary = _flashBoundary;
-      f.CornerSize = _ew.GetPercent(EwRegion.UpperLeft, false).Width;
-      f.DrawCorners = ((_ew.Painter.Regions & EwRegion.Regions) != 0);
+      f.CornerSize = _ew.GetPercent(EwRegion.TopLeft, false).Width;
+      f.DrawCorners = ((_ew.Painter.Regions & EwRegion.Corners) != 0);
       if(f.ShowDialog(this) == DialogResult.OK) {
         _timeFactor = f.TimeFactor;
         _minimumTimeout = f.MinimumTimeout;
@@ -720,9 +726,9 @@ namespace EdgeWrite.EyeWrite {
         _ew.DisableModes = f.DisableModes;
         _playSounds = f.PlaySounds;
         _flashBoundary = f.FlashBoundary;
-        _ew.SetPercent(EwRegion.Regions, new SizeF(f.CornerSize, f.CornerSize), false);
-        if(f.DrawCorners == true) _ew.Painter.Regions |= EwRegion.Regions;
-        else _ew.Painter.Regions &= (~EwRegion.Regions);
+        _ew.SetPercent(EwRegion.Corners, new SizeF(f.CornerSize, f.CornerSize), false);
+        if(f.DrawCorners == true) _ew.Painter.Regions |= EwRegion.Corners;
+        else _ew.Painter.Regions &= (~EwRegion.Corners);
         this.Invalidate();
       }
     }

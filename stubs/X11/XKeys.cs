@@ -1,6 +1,7 @@
 /*
  * Shared by the Win32 stand-ins in stubs/ (linked into each): typing into the X server through
  * the XTest extension, which is what the Windows input calls do on this machine.
+ * It also reads which keys are down, for the stand-in keyboard hook.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -14,6 +15,7 @@ internal static class XKeys
 	[DllImport("libX11.so.6")] static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
 	[DllImport("libX11.so.6")] static extern int XChangeKeyboardMapping(IntPtr display, int firstKeycode, int keysymsPerKeycode, UIntPtr[] keysyms, int numCodes);
 	[DllImport("libX11.so.6")] static extern int XSync(IntPtr display, bool discard);
+	[DllImport("libX11.so.6")] static extern int XQueryKeymap(IntPtr display, byte[] keys);
 	[DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool isPress, UIntPtr delay);
 
 	private const int SpareKeycode = 247;
@@ -54,6 +56,8 @@ internal static class XKeys
 			case 0x28: return 0xff54; // down
 			case 0x2E: return 0xffff; // delete
 		}
+		if (vk >= 0x70 && vk <= 0x7B)
+			return 0xffbe + (uint)(vk - 0x70); // F1 to F12
 		if (vk >= 'A' && vk <= 'Z')
 			return (uint)char.ToLowerInvariant((char)vk);
 		return (uint)vk; // digits and space share their codes
@@ -93,5 +97,22 @@ internal static class XKeys
 		XSetInputFocus(d, window, 2, IntPtr.Zero);
 		XFlush(d);
 		return true;
+	}
+
+	/// <summary>Tells, for each keysym, whether its key is held down now.</summary>
+	public static bool[] Down(uint[] keysyms)
+	{
+		bool[] down = new bool[keysyms.Length];
+		IntPtr d = Display;
+		if (d == IntPtr.Zero)
+			return down;
+		byte[] map = new byte[32];
+		XQueryKeymap(d, map);
+		for (int i = 0; i < keysyms.Length; i++)
+		{
+			uint code = XKeysymToKeycode(d, (UIntPtr)keysyms[i]);
+			down[i] = code != 0 && (map[code / 8] & (1 << (int)(code % 8))) != 0;
+		}
+		return down;
 	}
 }

@@ -1,0 +1,70 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using EdgeWrite;
+using Xunit;
+
+namespace EdgeWrite.Tests
+{
+	public class EyeWriteTests
+	{
+		static object Call(object target, string name, params object[] args)
+		{
+			return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+		}
+
+		static object Field(object target, string name)
+		{
+			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+		}
+
+		[Fact]
+		public void DwellingInCornersWritesTheCharacter()
+		{
+			using (EyeWrite.MainForm form = new EyeWrite.MainForm())
+			{
+				form.Show();
+				Application.DoEvents();
+				Recognizer ew = (Recognizer)Field(form, "_ew");
+				Call(form, "CaptureMouse");
+				foreach (EwRegion corner in new EwRegion[] { EwRegion.TopLeft, EwRegion.TopRight, EwRegion.None })
+				{
+					Point pt = form.PointToScreen((Point)Call(form, "GetCenterOf", corner));
+					Call(form, "OnHookMouseMove", form, new MouseEventArgs(MouseButtons.None, 0, pt.X, pt.Y, 0));
+				}
+				Call(form, "OnTimer", form, EventArgs.Empty);
+				Assert.Equal("a", ((EwResult)Field(form, "_lastPeek")).DisplayString);
+			}
+		}
+
+		[Fact]
+		public void SettingsRoundTripThroughTheFile()
+		{
+			string file = System.IO.Path.GetTempFileName();
+			using (EyeWrite.MainForm form = new EyeWrite.MainForm())
+			{
+				form.Location = new Point(12, 34);
+				form.Size = new Size(300, 320);
+				Recognizer ew = (Recognizer)Field(form, "_ew");
+				ew.Painter.ResultFont = new Font(FontFamily.GenericSerif, 21F, FontStyle.Italic);
+				ew.Painter.ResultColor = Color.Red;
+				ew.SetPercent(EwRegion.Corners, new SizeF(0.25F, 0.25F), false);
+				form.GetType().GetField("_minimumTimeout", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 300);
+				form.Serialize(file);
+			}
+			using (EyeWrite.MainForm form = EyeWrite.MainForm.Deserialize(file))
+			{
+				Recognizer ew = (Recognizer)Field(form, "_ew");
+				Assert.Equal(new Point(12, 34), form.Location);
+				Assert.Equal(new Size(300, 320), form.Size);
+				Assert.Equal(21F, ew.Painter.ResultFont.Size);
+				Assert.Equal(FontStyle.Italic, ew.Painter.ResultFont.Style);
+				Assert.Equal(Color.Red.ToArgb(), ew.Painter.ResultColor.ToArgb());
+				Assert.Equal(0.25F, ew.GetPercent(EwRegion.TopLeft, false).Width);
+				Assert.Equal(300, Field(form, "_minimumTimeout"));
+			}
+			System.IO.File.Delete(file);
+		}
+	}
+}
