@@ -23,7 +23,6 @@ namespace TetComp
         /// to the wrong method.
         /// </summary>
         [global::System.Runtime.InteropServices.DispId(1)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnPointProcessed([global::System.Runtime.InteropServices.In] int hr);
         /// <summary>
@@ -31,7 +30,6 @@ namespace TetComp
         /// caller.
         /// </summary>
         [global::System.Runtime.InteropServices.DispId(2)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnCalibrationProcessEnded([global::System.Runtime.InteropServices.In] int hr);
         /// <summary>
@@ -39,19 +37,15 @@ namespace TetComp
         /// event happened.
         /// </summary>
         [global::System.Runtime.InteropServices.DispId(3)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnCalibrationSet();
         [global::System.Runtime.InteropServices.DispId(4)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnCalibPointsChanged();
         [global::System.Runtime.InteropServices.DispId(5)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnRecalibPointsChanged();
         [global::System.Runtime.InteropServices.DispId(6)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnRemovePointsChanged();
     }

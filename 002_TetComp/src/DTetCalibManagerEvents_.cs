@@ -438,11 +438,11 @@ namespace TetComp
   		}
 
 		/// <summary>
-		/// Runs Finalize directly, then tells the runtime not to call it again.
+		/// Runs Finalize through reflection (C# does not allow calling it), then tells the runtime not to call it again.
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
+			typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
 	}

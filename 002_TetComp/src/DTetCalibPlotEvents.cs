@@ -15,7 +15,6 @@ namespace TetComp
         /// null; a handler casts it to the plot type it expects.
         /// </summary>
         [global::System.Runtime.InteropServices.DispId(1)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnSelectedPointsChanged([global::System.Runtime.InteropServices.In][global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)] object? pTetCalibPlot);
     }

@@ -15,7 +15,6 @@ namespace TetComp
     public interface DTetCalibProcEvents
     {
         [global::System.Runtime.InteropServices.DispId(1)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnCalibrationEnd([global::System.Runtime.InteropServices.In] int hr);
         /// <summary>
@@ -23,7 +22,6 @@ namespace TetComp
         /// reach this method.
         /// </summary>
         [global::System.Runtime.InteropServices.DispId(2)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType = global::System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         void OnKeyDown([global::System.Runtime.InteropServices.In] int virtualKeyCode);
     }

@@ -9,6 +9,7 @@ namespace TetComp
     /// Its members are only events, so subscribing and unsubscribing is the whole surface a caller
     /// uses.
     /// </summary>
+    [global::System.Runtime.InteropServices.ComEventInterface(typeof(global::TetComp.DTetClientEvents), typeof(global::TetComp.DTetClientEvents_EventProvider))]
     public interface DTetClientEvents_Event
     {
         event global::TetComp.DTetClientEvents_OnGazeDataEventHandler OnGazeData;

@@ -16,7 +16,6 @@ namespace TetComp
         /// match what the component fires.
         /// </summary>
         [global::System.Runtime.InteropServices.DispId(1)]
-        [global::System.Runtime.InteropServices.TypeLibFunc(global::System.Runtime.InteropServices.TypeLibFuncFlags.FDispatchable)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void OnStopped([global::System.Runtime.InteropServices.In] int hr);
     }

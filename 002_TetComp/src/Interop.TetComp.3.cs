@@ -300,7 +300,7 @@ namespace TetComp
 	[TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FAggregatable)]
 	[Guid("70ECAE0E-5E78-430D-9ED5-B3C047B339F6")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class TetClientClass : ITetClient, TetClient, DTetClientEvents_Event, _ITetClientEvents_Event
+	public partial class TetClientClass : ITetClient, TetClient, DTetClientEvents_Event, _ITetClientEvents_Event
 	{
 		/// <summary>
 		/// The method connects the TET client program with the eyetracking server.
@@ -481,7 +481,7 @@ namespace TetComp
 	[Guid("C4EE4778-F8E4-45C5-85CD-6A1E8A0D14C9")]
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class TetCalibProcClass : ITetCalibProc, TetCalibProc, TetComp.DTetCalibProcEvents_Event, _ITetCalibManagerEvents, _ITetCalibProcEvents_Event
+	public partial class TetCalibProcClass : ITetCalibProc, TetCalibProc, TetComp.DTetCalibProcEvents_Event, _ITetCalibManagerEvents, _ITetCalibProcEvents_Event
 	{
 		/// <summary>
 		/// The method connects the TetCalibProc class with the eyetracking server.
@@ -1062,7 +1062,7 @@ namespace TetComp
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[Guid("8B3E9D89-36A1-4621-8945-4D4A9D0FE705")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class TetTrackStatusClass : IDispTetTrackStatus, TetTrackStatus, DTetTrackStatusEvents_Event, ITetTrackStatus, TetComp._ITetClientEvents, _ITetTrackStatusEvents_Event
+	public partial class TetTrackStatusClass : IDispTetTrackStatus, TetTrackStatus, DTetTrackStatusEvents_Event, ITetTrackStatus, TetComp._ITetClientEvents, _ITetTrackStatusEvents_Event
 	{
 		/// <summary>
 		/// The method connects the TET client program with the eyetracking server.
