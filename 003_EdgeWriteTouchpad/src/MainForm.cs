@@ -249,10 +249,11 @@ namespace EdgeWrite.Touchpad
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 
             StartPosition = FormStartPosition.Manual;
+            AutoScale = false; // the saved size was already scaled to the font
             Left = info.GetInt32("Left");
             Top = info.GetInt32("Top");
             Width = info.GetInt32("Width");
-            Height = info.GetInt32("Height") - SystemInformation.MenuHeight;
+            Height = info.GetInt32("Height");
             _ew = new Recognizer();
             PointF location = (PointF)info.GetValue("Location", typeof(PointF));
             SizeF size = (SizeF)info.GetValue("Size", typeof(SizeF));
@@ -1023,12 +1024,14 @@ namespace EdgeWrite.Touchpad
             this.DrawNone.Index = 4;
             this.DrawNone.RadioCheck = true;
             this.DrawNone.Text = "None";
+            this.DrawNone.Click += new System.EventHandler(this.DrawNone_Click);
             // 
             // DrawAll
             // 
             this.DrawAll.Index = 5;
             this.DrawAll.RadioCheck = true;
             this.DrawAll.Text = "All";
+            this.DrawAll.Click += new System.EventHandler(this.DrawAll_Click);
             // 
             // Separator6
             // 
@@ -1474,6 +1477,7 @@ namespace EdgeWrite.Touchpad
             Move10.Checked = _touchpad.MoveThreshold == 10;
             Move50.Checked = _touchpad.MoveThreshold == 50;
             Move100.Checked = _touchpad.MoveThreshold == 100;
+            Move500.Checked = _touchpad.MoveThreshold == 500;
         }
 
         private void Move0_Click(object sender, System.EventArgs e)
@@ -1658,6 +1662,18 @@ namespace EdgeWrite.Touchpad
                 _pw.Regions &= ~EwRegion.Edges;
             else
                 _pw.Regions |= EwRegion.Edges;
+            this.Invalidate((Rectangle)_ew.Plane);
+        }
+
+        private void DrawNone_Click(object sender, System.EventArgs e)
+        {
+            _pw.Regions = EwRegion.None;
+            this.Invalidate((Rectangle)_ew.Plane);
+        }
+
+        private void DrawAll_Click(object sender, System.EventArgs e)
+        {
+            _pw.Regions = EwRegion.All;
             this.Invalidate((Rectangle)_ew.Plane);
         }
 
@@ -1963,7 +1979,7 @@ namespace EdgeWrite.Touchpad
 
         private void EdgesMenu_Popup(object sender, System.EventArgs e)
         {
-            SizeF percent = _ew.GetPercent(EwRegion.TopEdge, false);
+            SizeF percent = _ew.GetPercent(EwRegion.LeftEdge, false);
             Edges05.Checked = (percent.Width == 0.05F);
             Edges10.Checked = (percent.Width == 0.10F);
             Edges25.Checked = (percent.Width == 0.25F);
@@ -2009,7 +2025,7 @@ namespace EdgeWrite.Touchpad
 
         private void LockDeflated_Click(object sender, System.EventArgs e)
         {
-            _ew.LockCorners(false, false);
+            _ew.LockCorners(true, false);
             this.Invalidate((Rectangle)_ew.Plane);
         }
 

@@ -354,7 +354,7 @@ namespace EdgeWrite.Touchpad
 					// with period -1, so it fires once.
 					if (!fingerDown) 
 					{
-						FingerDown(new Touchpad_EventArgs(pt));
+						if (FingerDown != null) FingerDown(new Touchpad_EventArgs(pt));
 						fingerDown = true;
 						lastPt = pt;
 						timer = new Timer(new TimerCallback(OnTimer), this, timeout, -1);
@@ -365,7 +365,7 @@ namespace EdgeWrite.Touchpad
 						// reported point, not the last sensed one. Every finger-present packet
 						// pushes the lift back; e.g. with 100 ms, FingerUp comes 100 ms after the
 						// last such packet.
-						FingerMove(new Touchpad_EventArgs(pt));
+						if (FingerMove != null) FingerMove(new Touchpad_EventArgs(pt));
 						lastPt = pt;
 						timer.Change(timeout, -1);
 					}
@@ -415,7 +415,7 @@ namespace EdgeWrite.Touchpad
 			// stroke.
 			if (pad.fingerDown) 
 			{
-				pad.FingerUp(new Touchpad_EventArgs(pad.lastPt));
+				if (pad.FingerUp != null) pad.FingerUp(new Touchpad_EventArgs(pad.lastPt));
 				pad.fingerDown = false;
 			}
 		}
