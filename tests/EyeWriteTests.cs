@@ -66,5 +66,57 @@ namespace EdgeWrite.Tests
 			}
 			System.IO.File.Delete(file);
 		}
+
+		[Fact]
+		public void KeysCaptureAndReleaseThePointer()
+		{
+			using (EyeWrite.MainForm form = new EyeWrite.MainForm())
+			{
+				form.Show();
+				Application.DoEvents();
+				Call(form, "OnHookKeyDown", form, new KeyEventArgs(Keys.F11));
+				Assert.True((bool)Field(form, "_active"));
+				Call(form, "OnHookKeyDown", form, new KeyEventArgs(Keys.F12));
+				Assert.False((bool)Field(form, "_active"));
+				Call(form, "OnHookKeyDown", form, new KeyEventArgs(Keys.F11));
+				Call(form, "OnHookKeyDown", form, new KeyEventArgs(Keys.Escape));
+				Assert.False((bool)Field(form, "_active"));
+			}
+		}
+
+		[Fact]
+		public void OptionsAndSetWindowChangeWhatTheySay()
+		{
+			using (EyeWrite.MainForm form = new EyeWrite.MainForm())
+			{
+				form.Show();
+				Application.DoEvents();
+				TouchpadTests.Answer("OptionsForm", delegate(Form f)
+				{
+					EyeWrite.OptionsForm o = (EyeWrite.OptionsForm)f;
+					Assert.Equal(220, o.MinimumTimeout);
+					o.TimeFactor = 3F;
+					o.CornerSize = 0.3F;
+					o.DrawCorners = false;
+					o.DialogResult = DialogResult.OK;
+				});
+				Call(form, "Options_Click", form, EventArgs.Empty);
+				Recognizer ew = (Recognizer)Field(form, "_ew");
+				Assert.Equal(3F, Field(form, "_timeFactor"));
+				Assert.Equal(0.3F, ew.GetPercent(EwRegion.TopLeft, false).Width, 3);
+				Assert.Equal(EwRegion.None, ew.Painter.Regions & EwRegion.Corners);
+
+				TouchpadTests.Answer("WindowForm", delegate(Form f)
+				{
+					EyeWrite.WindowForm w = (EyeWrite.WindowForm)f;
+					w.ResultLeft = 30;
+					w.ResultWidth = 333;
+					w.DialogResult = DialogResult.OK;
+				});
+				Call(form, "SetWindow_Click", form, EventArgs.Empty);
+				Assert.Equal(30, form.Left);
+				Assert.Equal(333, form.Width);
+			}
+		}
 	}
 }

@@ -81,7 +81,7 @@ namespace EdgeWrite.Tests
 		}
 
 		// Answers the next modal dialog of the given type from inside its message loop.
-		static void Answer(string formType, Action<Form> answer)
+		internal static void Answer(string formType, Action<Form> answer)
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 50;
