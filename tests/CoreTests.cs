@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using EdgeWrite;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)] // the forms share one UI
+
 namespace EdgeWrite.Tests
 {
 	public class CoreTests

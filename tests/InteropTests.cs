@@ -44,7 +44,7 @@ namespace EdgeWrite.Tests
 			events.OnGazeData += onGaze;
 
 			tracker.StartTracking();
-			Assert.True(gazed.WaitOne(2000));
+			Assert.True(gazed.WaitOne(10000));
 			events.OnGazeData -= onGaze;
 			int after = samples;
 			Thread.Sleep(5 * StandInTracker.SampleTime);

@@ -46,6 +46,7 @@ namespace EdgeWrite.Tests
 				Hold(form, 0.5F, 0.5F, 15); // dwell of 100 ms in the centre
 				Assert.Equal('a', Field(ew, "_lastChar"));
 				Assert.False(ew.HasPoints);
+				form.Close(); // releases the joystick
 			}
 		}
 
@@ -87,6 +88,7 @@ namespace EdgeWrite.Tests
 				e.X = e.Y = 0;
 				Call(form, "OnJoystickPolled", e);
 				Assert.True(ew.HasCorners);
+				form.Close();
 			}
 		}
 	}

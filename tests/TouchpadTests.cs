@@ -21,9 +21,11 @@ namespace EdgeWrite.Tests
 				Application.DoEvents();
 		}
 
-		// A finger on the stand-in touchpad: each point a packet in device units, then lifted.
-		static void Drag(object device, params int[] xy)
+		// A finger on the stand-in touchpad: each point a packet in device units, then lifted
+		// until the touchpad's lift delay has run out.
+		static void Drag(object touchpad, params int[] xy)
 		{
+			object device = Field(touchpad, "device");
 			MethodInfo report = device.GetType().GetMethod("Report", BindingFlags.Instance | BindingFlags.NonPublic);
 			for (int i = 0; i < xy.Length; i += 2)
 			{
@@ -31,7 +33,9 @@ namespace EdgeWrite.Tests
 				Pump(30);
 			}
 			report.Invoke(device, new object[] { xy[xy.Length - 2], xy[xy.Length - 1], false });
-			Pump(800);
+			for (DateTime end = DateTime.Now.AddSeconds(10); (bool)Field(touchpad, "fingerDown") && DateTime.Now < end; )
+				Pump(20);
+			Pump(100);
 		}
 
 		[Fact]
@@ -42,8 +46,9 @@ namespace EdgeWrite.Tests
 				form.Show();
 				Pump(100);
 				Recognizer ew = (Recognizer)Field(form, "_ew");
-				object device = Field(Field(form, "_touchpad"), "device");
-				Drag(device, 1100, 1100, 3500, 1100, 5900, 1100);
+				EdgeWrite.Touchpad.Touchpad pad = (EdgeWrite.Touchpad.Touchpad)Field(form, "_touchpad");
+				pad.LiftDelay = 500;
+				Drag(pad, 1100, 1100, 3500, 1100, 5900, 1100);
 				Assert.Equal('a', Field(ew, "_lastChar"));
 			}
 		}
@@ -171,9 +176,8 @@ namespace EdgeWrite.Tests
 				Assert.False(form.ShowInTaskbar);
 
 				// Define Square: the stroke drawn while defining becomes the square
-				object device = Field(Field(form, "_touchpad"), "device");
 				Click(form, "DefineSquare_Click");
-				Drag(device, 2000, 2000, 4000, 2000, 4000, 3000);
+				Drag(Field(form, "_touchpad"), 2000, 2000, 4000, 2000, 4000, 3000);
 				Click(form, "DefineSquare_Click");
 				Assert.False(ew.IsDefining);
 				Assert.True(ew.Plane.Width < form.ClientSize.Width / 2);
