@@ -35,6 +35,7 @@ namespace EdgeWrite.Tests
 				}
 				Call(form, "OnTimer", form, EventArgs.Empty);
 				Assert.Equal("a", ((EwResult)Field(form, "_lastPeek")).DisplayString);
+				form.Close(); // uninstalls the hooks
 			}
 		}
 
@@ -51,6 +52,10 @@ namespace EdgeWrite.Tests
 				ew.Painter.ResultColor = Color.Red;
 				ew.SetPercent(EwRegion.Corners, new SizeF(0.25F, 0.25F), false);
 				form.GetType().GetField("_minimumTimeout", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 300);
+				ew.StartWordEngine("News.vfreq", "News.id3gram", String.Empty, false);
+				form.GetType().GetField("_vfreq", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "News.vfreq");
+				form.GetType().GetField("_id3gram", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "News.id3gram");
+				form.GetType().GetField("_ufreq", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, String.Empty);
 				form.Serialize(file);
 			}
 			using (EyeWrite.MainForm form = EyeWrite.MainForm.Deserialize(file))
@@ -63,8 +68,33 @@ namespace EdgeWrite.Tests
 				Assert.Equal(Color.Red.ToArgb(), ew.Painter.ResultColor.ToArgb());
 				Assert.Equal(0.25F, ew.GetPercent(EwRegion.TopLeft, false).Width);
 				Assert.Equal(300, Field(form, "_minimumTimeout"));
+				Assert.True(ew.IsWordEngineStarted);
 			}
 			System.IO.File.Delete(file);
+		}
+
+		[Fact]
+		public void LookingAwayDropsTheStrokeUntilThePointerComesBack()
+		{
+			using (EyeWrite.MainForm form = new EyeWrite.MainForm())
+			{
+				form.Show();
+				Application.DoEvents();
+				Recognizer ew = (Recognizer)Field(form, "_ew");
+				Call(form, "CaptureMouse");
+				Point corner = form.PointToScreen((Point)Call(form, "GetCenterOf", EwRegion.TopLeft));
+				Call(form, "OnHookMouseMove", form, new MouseEventArgs(MouseButtons.None, 0, corner.X, corner.Y, 0));
+				Assert.True(ew.HasCorners);
+				Point away = new Point(form.Right + 500, form.Bottom + 500);
+				Call(form, "OnHookMouseMove", form, new MouseEventArgs(MouseButtons.None, 0, away.X, away.Y, 0));
+				Assert.True((bool)Field(form, "_lookingAway"));
+				Assert.False(ew.HasCorners);
+				Call(form, "OnHookMouseMove", form, new MouseEventArgs(MouseButtons.None, 0, corner.X, corner.Y, 0));
+				Assert.False(ew.HasCorners); // ignored while looking away
+				Call(form, "MainForm_MouseEnter", form, EventArgs.Empty);
+				Assert.False((bool)Field(form, "_lookingAway"));
+				form.Close();
+			}
 		}
 
 		[Fact]
@@ -81,6 +111,7 @@ namespace EdgeWrite.Tests
 				Call(form, "OnHookKeyDown", form, new KeyEventArgs(Keys.F11));
 				Call(form, "OnHookKeyDown", form, new KeyEventArgs(Keys.Escape));
 				Assert.False((bool)Field(form, "_active"));
+				form.Close();
 			}
 		}
 
@@ -116,6 +147,7 @@ namespace EdgeWrite.Tests
 				Call(form, "SetWindow_Click", form, EventArgs.Empty);
 				Assert.Equal(30, form.Left);
 				Assert.Equal(333, form.Width);
+				form.Close();
 			}
 		}
 	}
