@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using EdgeWrite;
 using Xunit;
+using static EdgeWrite.Tests.Probe;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)] // the forms share one UI
 
@@ -100,7 +100,7 @@ namespace EdgeWrite.Tests
 
 		static string[] CurrentWords(Recognizer ew)
 		{
-			object wp = typeof(Recognizer).GetField("_wp", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ew);
+			object wp = Field(ew, "_wp");
 			return (string[])wp.GetType().GetProperty("CurrentWords").GetValue(wp, null);
 		}
 

@@ -1,24 +1,14 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using EdgeWrite;
 using Xunit;
+using static EdgeWrite.Tests.Probe;
 
 namespace EdgeWrite.Tests
 {
 	public class EyeWriteTests
 	{
-		static object Call(object target, string name, params object[] args)
-		{
-			return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-		}
-
-		static object Field(object target, string name)
-		{
-			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-		}
-
 		[Fact]
 		public void DwellingInCornersWritesTheCharacter()
 		{
@@ -51,11 +41,11 @@ namespace EdgeWrite.Tests
 				ew.Painter.ResultFont = new Font(FontFamily.GenericSerif, 21F, FontStyle.Italic);
 				ew.Painter.ResultColor = Color.Red;
 				ew.SetPercent(EwRegion.Corners, new SizeF(0.25F, 0.25F), false);
-				form.GetType().GetField("_minimumTimeout", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 300);
+				SetField(form, "_minimumTimeout", 300);
 				ew.StartWordEngine("News.vfreq", "News.id3gram", String.Empty, false);
-				form.GetType().GetField("_vfreq", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "News.vfreq");
-				form.GetType().GetField("_id3gram", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "News.id3gram");
-				form.GetType().GetField("_ufreq", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, String.Empty);
+				SetField(form, "_vfreq", "News.vfreq");
+				SetField(form, "_id3gram", "News.id3gram");
+				SetField(form, "_ufreq", String.Empty);
 				form.Serialize(file);
 			}
 			using (EyeWrite.MainForm form = EyeWrite.MainForm.Deserialize(file))
@@ -122,7 +112,7 @@ namespace EdgeWrite.Tests
 			{
 				form.Show();
 				Application.DoEvents();
-				TouchpadTests.Answer("OptionsForm", delegate(Form f)
+				Answer("OptionsForm", delegate(Form f)
 				{
 					EyeWrite.OptionsForm o = (EyeWrite.OptionsForm)f;
 					Assert.Equal(220, o.MinimumTimeout);
@@ -137,7 +127,7 @@ namespace EdgeWrite.Tests
 				Assert.Equal(0.3F, ew.GetPercent(EwRegion.TopLeft, false).Width, 3);
 				Assert.Equal(EwRegion.None, ew.Painter.Regions & EwRegion.Corners);
 
-				TouchpadTests.Answer("WindowForm", delegate(Form f)
+				Answer("WindowForm", delegate(Form f)
 				{
 					EyeWrite.WindowForm w = (EyeWrite.WindowForm)f;
 					w.ResultLeft = 30;

@@ -1,25 +1,15 @@
 using System;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EdgeWrite;
 using PolledDevices;
 using Xunit;
+using static EdgeWrite.Tests.Probe;
 
 namespace EdgeWrite.Tests
 {
 	public class JoystickTests
 	{
-		static object Field(object target, string name)
-		{
-			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-		}
-
-		static void Call(object form, string handler, object args)
-		{
-			form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, args });
-		}
-
 		// The stick held at a place (fractions of its travel) for some polls.
 		static void Hold(object form, float x, float y, int polls)
 		{
@@ -28,7 +18,7 @@ namespace EdgeWrite.Tests
 				PolledJoystickEventArgs e = new PolledJoystickEventArgs();
 				e.X = e.Z = (int)(x * PolledJoystick.Range);
 				e.Y = e.Rz = (int)(y * PolledJoystick.Range);
-				Call(form, "OnJoystickPolled", e);
+				Call(form, "OnJoystickPolled", form, e);
 				Thread.Sleep(10);
 			}
 		}
@@ -59,10 +49,10 @@ namespace EdgeWrite.Tests
 				Application.DoEvents();
 				PolledJoystick stick = (PolledJoystick)Field(form, "_joystick");
 				Assert.True(stick.IsAcquired);
-				Call(form, "Poll250_Click", EventArgs.Empty);
+				Call(form, "Poll250_Click", form, EventArgs.Empty);
 				Assert.Equal(250, stick.PollTime);
-				Call(form, "Dwell500_Click", EventArgs.Empty);
-				Call(form, "DwellMenu_Popup", EventArgs.Empty);
+				Call(form, "Dwell500_Click", form, EventArgs.Empty);
+				Call(form, "DwellMenu_Popup", form, EventArgs.Empty);
 				Assert.True(((MenuItem)Field(form, "Dwell500")).Checked);
 
 				// colours are owner-drawn menu items
@@ -70,23 +60,23 @@ namespace EdgeWrite.Tests
 				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
 				{
 					MeasureItemEventArgs m = new MeasureItemEventArgs(g, 0);
-					Call(form, "Red_MeasureItem", m);
+					Call(form, "Red_MeasureItem", form, m);
 					Assert.True(m.ItemWidth > 0 && m.ItemHeight > 0);
-					Call(form, "Red_DrawItem", new DrawItemEventArgs(g, form.Font, new System.Drawing.Rectangle(0, 0, 120, 20), 0, DrawItemState.None));
-					Call(form, "Red_Click", EventArgs.Empty);
+					Call(form, "Red_DrawItem", form, new DrawItemEventArgs(g, form.Font, new System.Drawing.Rectangle(0, 0, 120, 20), 0, DrawItemState.None));
+					Call(form, "Red_Click", form, EventArgs.Empty);
 					Assert.Equal(System.Drawing.Color.Red, ((Recognizer)Field(form, "_ew")).Painter.PointColor);
 				}
 
 				// with the left stick chosen, the right stick no longer writes
-				Call(form, "LeftAxis_Click", EventArgs.Empty);
+				Call(form, "LeftAxis_Click", form, EventArgs.Empty);
 				Recognizer ew = (Recognizer)Field(form, "_ew");
 				PolledJoystickEventArgs e = new PolledJoystickEventArgs();
 				e.X = e.Y = PolledJoystick.Range / 2;
 				e.Z = e.Rz = 0;
-				Call(form, "OnJoystickPolled", e);
+				Call(form, "OnJoystickPolled", form, e);
 				Assert.False(ew.HasCorners);
 				e.X = e.Y = 0;
-				Call(form, "OnJoystickPolled", e);
+				Call(form, "OnJoystickPolled", form, e);
 				Assert.True(ew.HasCorners);
 				form.Close();
 			}

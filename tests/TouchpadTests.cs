@@ -1,38 +1,25 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using EdgeWrite;
 using Xunit;
+using static EdgeWrite.Tests.Probe;
 
 namespace EdgeWrite.Tests
 {
 	public class TouchpadTests
 	{
-		static object Field(object target, string name)
-		{
-			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-		}
-
-		static void Pump(int ms)
-		{
-			for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(5))
-				Application.DoEvents();
-		}
-
 		// A finger on the stand-in touchpad: each point a packet in device units, then lifted
 		// until the touchpad's lift delay has run out.
 		static void Drag(object touchpad, params int[] xy)
 		{
 			object device = Field(touchpad, "device");
-			MethodInfo report = device.GetType().GetMethod("Report", BindingFlags.Instance | BindingFlags.NonPublic);
 			for (int i = 0; i < xy.Length; i += 2)
 			{
-				report.Invoke(device, new object[] { xy[i], xy[i + 1], true });
+				Call(device, "Report", xy[i], xy[i + 1], true);
 				Pump(30);
 			}
-			report.Invoke(device, new object[] { xy[xy.Length - 2], xy[xy.Length - 1], false });
+			Call(device, "Report", xy[xy.Length - 2], xy[xy.Length - 1], false);
 			for (DateTime end = DateTime.Now.AddSeconds(10); (bool)Field(touchpad, "fingerDown") && DateTime.Now < end; )
 				Pump(20);
 			Pump(100);
@@ -77,30 +64,12 @@ namespace EdgeWrite.Tests
 
 		static void Click(object form, string handler)
 		{
-			form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+			Call(form, handler, form, EventArgs.Empty);
 		}
 
 		static bool Checked(object form, string item)
 		{
 			return ((MenuItem)Field(form, item)).Checked;
-		}
-
-		// Answers the next modal dialog of the given type from inside its message loop.
-		internal static void Answer(string formType, Action<Form> answer)
-		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms)
-					if (f.GetType().Name == formType && f.Visible)
-					{
-						timer.Stop();
-						answer(f);
-						return;
-					}
-			};
-			timer.Start();
 		}
 
 		[Fact]

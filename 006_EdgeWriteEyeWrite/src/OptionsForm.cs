@@ -18,9 +18,9 @@ namespace EdgeWrite.EyeWrite {
     private int _y = 8;
 
     public OptionsForm() {
-      _timeFactor = AddNumber("Time factor:", 0.1M, 10M, 1);
-      _minimumTimeout = AddNumber("Minimum timeout (ms):", 0M, 5000M, 0);
-      _cornerSize = AddNumber("Corner size (0-1):", 0M, 1M, 2);
+      _timeFactor = AddNumber(this, ref _y, "Time factor:", 0.1M, 10M, 1, 0.05M);
+      _minimumTimeout = AddNumber(this, ref _y, "Minimum timeout (ms):", 0M, 5000M, 0, 10M);
+      _cornerSize = AddNumber(this, ref _y, "Corner size (0-1):", 0M, 1M, 2, 0.05M);
       _resultsInCorners = AddCheck("Results in corners");
       _disableModes = AddCheck("Disable modes");
       _playSounds = AddCheck("Play sounds");
@@ -30,20 +30,26 @@ namespace EdgeWrite.EyeWrite {
       this.Text = "Options";
     }
 
-    private NumericUpDown AddNumber(string text, decimal min, decimal max, int decimals) {
+    /// <summary>Adds a labelled number box as the next row of a dialog.</summary>
+    internal static NumericUpDown AddNumber(Form form, ref int y, string text, decimal min, decimal max, int decimals, decimal increment) {
       Label label = new Label();
       label.Text = text;
-      label.SetBounds(8, _y + 2, 140, 20);
+      label.SetBounds(8, y + 2, 140, 20);
       NumericUpDown num = new NumericUpDown();
       num.Minimum = min;
       num.Maximum = max;
       num.DecimalPlaces = decimals;
-      num.Increment = (decimals == 0) ? 10M : 0.05M;
-      num.SetBounds(150, _y, 80, 20);
-      this.Controls.Add(label);
-      this.Controls.Add(num);
-      _y += 28;
+      num.Increment = increment;
+      num.SetBounds(150, y, 80, 20);
+      form.Controls.Add(label);
+      form.Controls.Add(num);
+      y += 28;
       return num;
+    }
+
+    /// <summary>Sets a number box to the value, kept within the box's range.</summary>
+    internal static void SetNumber(NumericUpDown num, decimal value) {
+      num.Value = Math.Max(num.Minimum, Math.Min(num.Maximum, value));
     }
 
     private CheckBox AddCheck(string text) {
@@ -78,17 +84,17 @@ namespace EdgeWrite.EyeWrite {
 
     public float TimeFactor {
       get { return (float) _timeFactor.Value; }
-      set { _timeFactor.Value = Math.Max(_timeFactor.Minimum, Math.Min(_timeFactor.Maximum, (decimal) value)); }
+      set { SetNumber(_timeFactor, (decimal) value); }
     }
 
     public int MinimumTimeout {
       get { return (int) _minimumTimeout.Value; }
-      set { _minimumTimeout.Value = Math.Max(_minimumTimeout.Minimum, Math.Min(_minimumTimeout.Maximum, value)); }
+      set { SetNumber(_minimumTimeout, value); }
     }
 
     public float CornerSize {
       get { return (float) _cornerSize.Value; }
-      set { _cornerSize.Value = Math.Max(0M, Math.Min(1M, (decimal) value)); }
+      set { SetNumber(_cornerSize, (decimal) value); }
     }
 
     public bool ResultsInCorners {

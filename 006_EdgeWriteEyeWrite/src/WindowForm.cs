@@ -14,46 +14,32 @@ namespace EdgeWrite.EyeWrite {
     private int _y = 8;
 
     public WindowForm() {
-      _left = AddNumber("Left:", -10000);
-      _top = AddNumber("Top:", -10000);
-      _width = AddNumber("Width:", 100);
-      _height = AddNumber("Height:", 100);
+      _left = OptionsForm.AddNumber(this, ref _y, "Left:", -10000M, 10000M, 0, 1M);
+      _top = OptionsForm.AddNumber(this, ref _y, "Top:", -10000M, 10000M, 0, 1M);
+      _width = OptionsForm.AddNumber(this, ref _y, "Width:", 100M, 10000M, 0, 1M);
+      _height = OptionsForm.AddNumber(this, ref _y, "Height:", 100M, 10000M, 0, 1M);
       OptionsForm.AddButtons(this, _y);
       this.Text = "Set Window";
     }
 
-    private NumericUpDown AddNumber(string text, int min) {
-      Label label = new Label();
-      label.Text = text;
-      label.SetBounds(8, _y + 2, 140, 20);
-      NumericUpDown num = new NumericUpDown();
-      num.Minimum = min;
-      num.Maximum = 10000;
-      num.SetBounds(150, _y, 80, 20);
-      this.Controls.Add(label);
-      this.Controls.Add(num);
-      _y += 28;
-      return num;
-    }
-
     public int ResultLeft {
       get { return (int) _left.Value; }
-      set { _left.Value = Math.Max(_left.Minimum, Math.Min(_left.Maximum, value)); }
+      set { OptionsForm.SetNumber(_left, value); }
     }
 
     public int ResultTop {
       get { return (int) _top.Value; }
-      set { _top.Value = Math.Max(_top.Minimum, Math.Min(_top.Maximum, value)); }
+      set { OptionsForm.SetNumber(_top, value); }
     }
 
     public int ResultWidth {
       get { return (int) _width.Value; }
-      set { _width.Value = Math.Max(_width.Minimum, Math.Min(_width.Maximum, value)); }
+      set { OptionsForm.SetNumber(_width, value); }
     }
 
     public int ResultHeight {
       get { return (int) _height.Value; }
-      set { _height.Value = Math.Max(_height.Minimum, Math.Min(_height.Maximum, value)); }
+      set { OptionsForm.SetNumber(_height, value); }
     }
   }
 }

@@ -64,10 +64,7 @@ namespace TrackerStandIn
 				throw new COMException("Not connected to the tracking server");
 			if (_timer != null)
 				return;
-			foreach (object sink in _dispatchEvents.Sinks)
-				((DTetClientEvents)sink).OnTrackingStarted();
-			foreach (object sink in _events.Sinks)
-				((_ITetClientEvents)sink).OnTrackingStarted();
+			Notify(delegate(DTetClientEvents sink) { sink.OnTrackingStarted(); }, delegate(_ITetClientEvents sink) { sink.OnTrackingStarted(); });
 			_timer = new System.Threading.Timer(delegate { SendGaze(false); }, null, 0, SampleTime);
 		}
 
@@ -77,10 +74,7 @@ namespace TrackerStandIn
 				return;
 			_timer.Dispose();
 			_timer = null;
-			foreach (object sink in _dispatchEvents.Sinks)
-				((DTetClientEvents)sink).OnTrackingStopped(0);
-			foreach (object sink in _events.Sinks)
-				((_ITetClientEvents)sink).OnTrackingStopped(0);
+			Notify(delegate(DTetClientEvents sink) { sink.OnTrackingStopped(0); }, delegate(_ITetClientEvents sink) { sink.OnTrackingStopped(0); });
 		}
 
 		/// <summary>Sends numGoodSamples calibration samples for the point; the gaze is the pointer.</summary>
@@ -88,16 +82,19 @@ namespace TrackerStandIn
 		{
 			if (!_connected)
 				throw new COMException("Not connected to the tracking server");
-			foreach (object sink in _dispatchEvents.Sinks)
-				((DTetClientEvents)sink).OnAddCalibrationPointStarted();
-			foreach (object sink in _events.Sinks)
-				((_ITetClientEvents)sink).OnAddCalibrationPointStarted();
+			Notify(delegate(DTetClientEvents sink) { sink.OnAddCalibrationPointStarted(); }, delegate(_ITetClientEvents sink) { sink.OnAddCalibrationPointStarted(); });
 			for (int i = 0; i < numGoodSamples; i++)
 				SendGaze(true);
-			foreach (object sink in _dispatchEvents.Sinks)
-				((DTetClientEvents)sink).OnAddCalibrationPointEnded(0);
-			foreach (object sink in _events.Sinks)
-				((_ITetClientEvents)sink).OnAddCalibrationPointEnded(0);
+			Notify(delegate(DTetClientEvents sink) { sink.OnAddCalibrationPointEnded(0); }, delegate(_ITetClientEvents sink) { sink.OnAddCalibrationPointEnded(0); });
+		}
+
+		/// <summary>Calls every sink advised on either event interface.</summary>
+		private void Notify(Action<DTetClientEvents> dispatchSink, Action<_ITetClientEvents> sink)
+		{
+			foreach (object s in _dispatchEvents.Sinks)
+				dispatchSink((DTetClientEvents)s);
+			foreach (object s in _events.Sinks)
+				sink((_ITetClientEvents)s);
 		}
 
 		private void SendGaze(bool calibration)
@@ -110,23 +107,22 @@ namespace TrackerStandIn
 			data.timestamp_microsec = (int)(micro % 1000000);
 			data.x_gazepos_lefteye = data.x_gazepos_righteye = (pt.X - screen.X) / (float)screen.Width;
 			data.y_gazepos_lefteye = data.y_gazepos_righteye = (pt.Y - screen.Y) / (float)screen.Height;
-			foreach (object sink in _dispatchEvents.Sinks)
+			Notify(delegate(DTetClientEvents sink)
 			{
 				GazeDataHolder holder = new GazeDataHolder();
 				holder.SetGazeData(ref data);
 				if (calibration)
-					((DTetClientEvents)sink).OnCalibrationGazeData(holder);
+					sink.OnCalibrationGazeData(holder);
 				else
-					((DTetClientEvents)sink).OnGazeData(holder);
-			}
-			foreach (object sink in _events.Sinks)
+					sink.OnGazeData(holder);
+			}, delegate(_ITetClientEvents sink)
 			{
 				TetGazeData copy = data;
 				if (calibration)
-					((_ITetClientEvents)sink).OnCalibrationGazeData(ref copy);
+					sink.OnCalibrationGazeData(ref copy);
 				else
-					((_ITetClientEvents)sink).OnGazeData(ref copy);
-			}
+					sink.OnGazeData(ref copy);
+			});
 		}
 	}
 
