@@ -70,6 +70,13 @@ namespace EdgeWrite.Tests
 		}
 
 		[Fact]
+		public void AFailedCallsCodeNamesItsOwnError()
+		{
+			Assert.Equal(TetHResults.ITF_E_CLIENT_TRACKING, (TetHResults)unchecked((int)0x80040287));
+			Assert.Equal("ITF_E_CLIENT_ASYNCSTATE", ((TetHResults)unchecked((int)0x80040285)).ToString());
+		}
+
+		[Fact]
 		public void EachAddIsItsOwnRegistrationAndEachRemoveUndoesOne()
 		{
 			StandInTracker tracker = Connected();

@@ -41,6 +41,36 @@ namespace EdgeWrite.Tests
 		}
 
 		[Fact]
+		public void APacketWhileTheLiftIsRaisedStartsAnotherStroke()
+		{
+			EdgeWrite.Touchpad.Touchpad pad = new EdgeWrite.Touchpad.Touchpad();
+			pad.Initialize();
+			pad.LiftDelay = 50;
+			object device = Field(pad, "device");
+			Exception thrown = null;
+			int lifts = 0;
+			// only FingerUp has a handler; while it runs, the finger touches again
+			pad.FingerUp += delegate
+			{
+				if (++lifts > 1)
+					return;
+				System.Threading.Thread packet = new System.Threading.Thread(delegate()
+				{
+					try { Call(device, "Report", 2000, 2000, true); }
+					catch (Exception e) { thrown = e; }
+				});
+				packet.Start();
+				packet.Join(200);
+			};
+			Call(device, "Report", 1500, 1500, true);
+			for (DateTime end = DateTime.Now.AddSeconds(5); lifts < 2 && DateTime.Now < end; )
+				System.Threading.Thread.Sleep(20);
+			pad.Shutdown();
+			Assert.Null(thrown);
+			Assert.Equal(2, lifts);
+		}
+
+		[Fact]
 		public void SquareIniRestoresTheWindowAndTheSquare()
 		{
 			string ini = Path.GetTempFileName();

@@ -152,7 +152,7 @@ namespace TetComp
 		/// <summary>
 		/// HRESULT defines that the TET component is already in a tracking mode.
 		/// </summary>
-		ITF_E_CLIENT_TRACKING = -2147220859,
+		ITF_E_CLIENT_TRACKING = -2147220857,
 		/// <summary>
 		/// HRESULT defines that the TET component isn't in a tracking mode.
 		/// </summary>

@@ -351,29 +351,33 @@ namespace EdgeWrite.Touchpad
 
 					// The first packet with a finger starts a stroke: FingerDown gets the rotated
 					// point, which becomes lastPt, and a timer is armed for LiftDelay milliseconds
-					// with period -1, so it fires once.
-					if (!fingerDown) 
+					// with period -1, so it fires once. fingerDown and timer are shared with OnTimer
+					// on the timer's thread, so both take a lock on the touchpad.
+					lock (this)
 					{
-						if (FingerDown != null) FingerDown(new Touchpad_EventArgs(pt));
-						fingerDown = true;
-						lastPt = pt;
-						timer = new Timer(new TimerCallback(OnTimer), this, timeout, -1);
-					}
-					else if (Distance(lastPt, pt) > moveThreshold) 
-					{
-						// lastPt advances only on a reported move, so FingerUp gives the last
-						// reported point, not the last sensed one. Every finger-present packet
-						// pushes the lift back; e.g. with 100 ms, FingerUp comes 100 ms after the
-						// last such packet.
-						if (FingerMove != null) FingerMove(new Touchpad_EventArgs(pt));
-						lastPt = pt;
-						timer.Change(timeout, -1);
-					}
-					else 
-					{
-						/// Restart timer for lift
-						/// 
-						timer.Change(timeout, -1);
+						if (!fingerDown) 
+						{
+							if (FingerDown != null) FingerDown(new Touchpad_EventArgs(pt));
+							fingerDown = true;
+							lastPt = pt;
+							timer = new Timer(new TimerCallback(OnTimer), this, timeout, -1);
+						}
+						else if (Distance(lastPt, pt) > moveThreshold) 
+						{
+							// lastPt advances only on a reported move, so FingerUp gives the last
+							// reported point, not the last sensed one. Every finger-present packet
+							// pushes the lift back; e.g. with 100 ms, FingerUp comes 100 ms after the
+							// last such packet.
+							if (FingerMove != null) FingerMove(new Touchpad_EventArgs(pt));
+							lastPt = pt;
+							timer.Change(timeout, -1);
+						}
+						else 
+						{
+							/// Restart timer for lift
+							/// 
+							timer.Change(timeout, -1);
+						}
 					}
 				}
 			}
@@ -403,20 +407,23 @@ namespace EdgeWrite.Touchpad
 			/// 
 			Touchpad pad = (Touchpad)state;
 			// Runs on a thread-pool thread, so FingerUp is raised there, and timer, fingerDown and
-			// lastPt are shared with Touchpad_OnPacket. The timer is stopped, disposed and
-			// cleared, so the next FingerDown creates a new one.
-			if (pad.timer != null) 
+			// lastPt are shared with Touchpad_OnPacket under a lock on the touchpad. The timer is
+			// stopped, disposed and cleared, so the next FingerDown creates a new one.
+			lock (pad)
 			{
-				pad.timer.Change(Timeout.Infinite, Timeout.Infinite);
-				pad.timer.Dispose();
-				pad.timer = null;
-			}
-			// fingerDown is cleared after FingerUp, so the next finger-present packet begins a new
-			// stroke.
-			if (pad.fingerDown) 
-			{
-				if (pad.FingerUp != null) pad.FingerUp(new Touchpad_EventArgs(pad.lastPt));
-				pad.fingerDown = false;
+				if (pad.timer != null) 
+				{
+					pad.timer.Change(Timeout.Infinite, Timeout.Infinite);
+					pad.timer.Dispose();
+					pad.timer = null;
+				}
+				// fingerDown is cleared after FingerUp, so the next finger-present packet begins a new
+				// stroke.
+				if (pad.fingerDown) 
+				{
+					if (pad.FingerUp != null) pad.FingerUp(new Touchpad_EventArgs(pad.lastPt));
+					pad.fingerDown = false;
+				}
 			}
 		}
 
