@@ -160,6 +160,31 @@ namespace EdgeWrite.Tests
 		}
 
 		[Fact]
+		public void ALogLeftOpenIsClosedWhenTheProcessExits()
+		{
+			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+			foreach (string dll in new[] { "EdgeWrite.dll", "WobbrockLib.dll", "SeldavioLib.dll" })
+				File.Copy(dll, Path.Combine(dir, dll));
+			string log = Path.Combine(dir, "log"), exe = Path.Combine(dir, "LeftOpen.exe");
+			System.CodeDom.Compiler.CompilerParameters options = new System.CodeDom.Compiler.CompilerParameters(
+				new[] { "EdgeWrite.dll", "System.Drawing.dll", "System.Windows.Forms.dll" }, exe);
+			options.GenerateExecutable = true;
+			Assert.Empty(new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options,
+				"class LeftOpen { static void Main(string[] a) { for (int i = 0; i < 10; i++) { EdgeWrite.Logger log = new EdgeWrite.Recognizer().Logger;"
+				+ " log.Open(a[0] + i); log.Custom(\"left open\"); } } }").Errors);
+
+			System.Diagnostics.Process run = System.Diagnostics.Process.Start("mono", exe + " " + log);
+			Assert.True(run.WaitForExit(20000));
+			Assert.Equal(0, run.ExitCode);
+			for (int i = 0; i < 10; i++) // each log keeps its custom string and is closed
+			{
+				string xml = File.ReadAllText(log + i + ".xml");
+				Assert.Contains("left open", xml);
+				Assert.Contains("<closed ", xml);
+			}
+		}
+
+		[Fact]
 		public void CustomCharsetIsUsedUntilTheDefaultIsRestored()
 		{
 			Recognizer ew = NewRecognizer();

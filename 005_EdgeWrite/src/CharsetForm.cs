@@ -112,7 +112,12 @@ namespace EdgeWrite
                 Stream PictureStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(typeof(CharsetForm), name);
                 if (PictureStream != null) // Check we found the file before we try to read it
                 {
-                    Picture.Image = Image.FromStream(PictureStream);
+                    // A copy outlives the stream; the page shown before is let go
+                    using (Image image = Image.FromStream(PictureStream))
+                    {
+                        if (Picture.Image != null) Picture.Image.Dispose();
+                        Picture.Image = new Bitmap(image);
+                    }
                     PictureStream.Close();
                     Text = Charts.Text;
                 }

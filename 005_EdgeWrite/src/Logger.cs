@@ -25,12 +25,19 @@ namespace EdgeWrite
 		}
 
 		/// <summary>
-		/// Destructor closes the logger, if it is still open.
+		/// Destructor closes the logger, if it is still open. An open logger is not
+		/// collected: its ProcessExit handler keeps it, and closes it at exit while
+		/// its file is still open.
 		/// </summary>
 		~Logger()
 		{
 			if( this.IsOpen )
 				Close();
+		}
+
+		private void OnProcessExit( object sender, EventArgs e )
+		{
+			Close();
 		}
 
 		/// <summary>
@@ -107,6 +114,7 @@ namespace EdgeWrite
 					System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
 				_writer.WriteAttributeString("date"      , now.ToLongDateString());
 				_writer.WriteAttributeString("timeOfDay" , now.ToLongTimeString());
+				AppDomain.CurrentDomain.ProcessExit += new EventHandler(OnProcessExit);
 
 				success = true;
 			}
@@ -138,6 +146,7 @@ namespace EdgeWrite
 				_writer.WriteEndDocument();
 				_writer.Close();
 				_writer = null;
+				AppDomain.CurrentDomain.ProcessExit -= new EventHandler(OnProcessExit);
 			}
 		}
 
@@ -392,8 +401,8 @@ namespace EdgeWrite
 
 								output.WriteLine("{0} {1} {2} {3} {4} {5} {6} \"{7}\" {8} {9} {10} {11}",
 									idx++, seq2, type, ExcelSafe(uEntry2), uEntry2, canceled2,
-									retried2, sendKeys2, pts, Math.Round(dist, 4),
-									Math.Round(tEnd - tStart, 2),
+									retried2, sendKeys2, pts, Math.Round(dist, 2),
+									Math.Round(tEnd - tStart, 4),
 									(idx != 1) ? Math.Round(tStart - lastT, 4) : 0.0 );
 
 								lastT = tEnd;
