@@ -1454,6 +1454,7 @@ namespace EdgeWrite.Touchpad
                 _touchpad.LiftDelay = lift;
                 _touchpad.Rotation = rotate;
             }
+            device.Dispose();
         }
 
         private void EdgeWriteMode_Click(object sender, System.EventArgs e)
@@ -2055,6 +2056,7 @@ namespace EdgeWrite.Touchpad
             {
                 _ew.CharsetFile = openFileDialog.FileName;
             }
+            openFileDialog.Dispose();
         }
 
         private void Logging_Click(object sender, System.EventArgs e)
@@ -2081,6 +2083,7 @@ namespace EdgeWrite.Touchpad
                             "Failed to Log", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
                 }
+                saveFileDialog.Dispose();
             }
         }
 
@@ -2103,6 +2106,7 @@ namespace EdgeWrite.Touchpad
                         "Failure", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
             }
+            openFileDialog.Dispose();
         }
 
         private void LogCustom_Click(object sender, System.EventArgs e)
@@ -2137,6 +2141,7 @@ namespace EdgeWrite.Touchpad
         {
             AboutForm about = new AboutForm();
             about.ShowDialog(this);
+            about.Dispose();
         }
     }
 }

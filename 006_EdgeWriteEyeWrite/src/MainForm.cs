@@ -267,6 +267,7 @@ namespace EdgeWrite.EyeWrite {
 
       // restore displaying vars
       _visible = info.GetBoolean("Visible");
+      if(!_visible) Cursor.Hide();
       _resultsInCorners = info.GetBoolean("ResultsInCorners");
       _playSounds = info.GetBoolean("PlaySounds");
       _flashBoundary = info.GetBoolean("FlashBoundary");

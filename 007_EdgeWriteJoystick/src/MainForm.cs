@@ -1610,6 +1610,7 @@ namespace EdgeWrite.Joystick {
       if( ofd.ShowDialog(this) == DialogResult.OK ) {
         _ew.CharsetFile = ofd.FileName;
       }
+      ofd.Dispose();
     }
 
 
@@ -1638,6 +1639,7 @@ namespace EdgeWrite.Joystick {
             MessageBox.Show( this, "Failed to write log. Perhaps file permissions are set incorrectly.", "Failed to Log", MessageBoxButtons.OK, MessageBoxIcon.Hand );
           }
         }
+        sfd.Dispose();
       }
     }
     
@@ -1658,6 +1660,7 @@ namespace EdgeWrite.Joystick {
           MessageBox.Show( this, "Log was unable to be accessed or contained an error.", "Failure", MessageBoxButtons.OK, MessageBoxIcon.Hand );
         }
       }
+      ofd.Dispose();
     }
     
 
@@ -1728,6 +1731,7 @@ namespace EdgeWrite.Joystick {
     private void About_Click( object sender, EventArgs e ) {
       AboutForm form = new AboutForm();
       form.ShowDialog( this );
+      form.Dispose();
     }
     
     #endregion
