@@ -95,6 +95,7 @@ namespace EdgeWrite.Tests
 				Application.DoEvents();
 				Assert.Single(owner.OwnedForms);
 				Assert.Equal("CharsetForm", owner.OwnedForms[0].GetType().Name);
+				Assert.True(((PictureBox)Field(owner.OwnedForms[0], "Picture")).Image.Width > 100); // the letters page
 			}
 		}
 
