@@ -176,9 +176,9 @@ namespace EdgeWrite
 
 			if (uChar != 0) // Need to retain the modifier flags that could be encoded in the 32-bit character representation, but changes lost when converted to char
 			{
-				modifiers |= (Keys)(uChar & 0x20000); // Set shift modifier
-				modifiers |= (Keys)(uChar & 0x10000); // Set control modifier
-				modifiers |= (Keys)(uChar & 0x40000); // Set alt modifier
+				modifiers |= (Keys)uChar & Keys.Control; // Set control modifier
+				modifiers |= (Keys)uChar & Keys.Shift; // Set shift modifier
+				modifiers |= (Keys)uChar & Keys.Alt; // Set alt modifier
 			}
 
 			return ch;

@@ -37,7 +37,7 @@ public sealed class EwResult
 	
 	public void Clear()
 	{
-		Entry = new string( (char)0, 1 );
+		Entry = new string( '\0', 1 );
 		Type = ResultType.None;
 		Sequence = 0;
 		Canceled = false;

@@ -12,7 +12,7 @@ internal class KeySender
 		string s = String.Empty;
 
 		// backspace
-		if( ch == (char)8 )
+		if( ch == '\b' )
 		{
 			if( numChars < 0 )
 				s = "^+{LEFT}{BACKSPACE}";
@@ -21,7 +21,7 @@ internal class KeySender
 			SendKeys.SendWait( s );
 		}
 		// alt
-		else if( ch == (char)18 )
+		else if( ch == '\x12' )
 		{
 			Win32.keybd_event( (byte)Win32.VirtKey.VK_MENU, 0, 0, UIntPtr.Zero );
 			Win32.keybd_event( (byte)Win32.VirtKey.VK_MENU, 0, (uint)Win32.KEYEVENTF.KEYEVENTF_KEYUP, UIntPtr.Zero );
@@ -37,10 +37,10 @@ internal class KeySender
 				input.type = Win32.INPUTF.INPUT_KEYBOARD;
 				input.ki.wScan = 0x00E7; // c cedilla, or "ç"
 				input.ki.dwFlags = Win32.KEYEVENTF.KEYEVENTF_UNICODE;
-				uint uintSent = Win32.SendInput( 1, ref input, Marshal.SizeOf( input ) );
+				Win32.SendInput( 1, ref input, Marshal.SizeOf( input ) );
 
 				input.ki.dwFlags |= Win32.KEYEVENTF.KEYEVENTF_KEYUP;
-				uintSent = Win32.SendInput( 1, ref input, Marshal.SizeOf( input ) );
+				Win32.SendInput( 1, ref input, Marshal.SizeOf( input ) );
 			}
 			else
 			{
@@ -49,10 +49,10 @@ internal class KeySender
 				input.type = Win32.INPUTF.INPUT_KEYBOARD;
 				input.ki.wScan = 0x00E7; // c cedilla, or "ç"
 				input.ki.dwFlags = Win32.KEYEVENTF.KEYEVENTF_UNICODE;
-				uint uintSent = Win32.SendInput( 1, ref input, Marshal.SizeOf( input ) );
+				Win32.SendInput( 1, ref input, Marshal.SizeOf( input ) );
 
 				input.ki.dwFlags |= Win32.KEYEVENTF.KEYEVENTF_KEYUP;
-				uintSent = Win32.SendInput( 1, ref input, Marshal.SizeOf( input ) );
+				Win32.SendInput( 1, ref input, Marshal.SizeOf( input ) );
 			}
 
 			s = '\u00E7'.ToString();
@@ -69,7 +69,7 @@ internal class KeySender
 
 			switch( ch )
 			{
-				case (char)0:       s = String.Empty; break;
+				case '\0':         s = String.Empty; break;
 				case '\t':          s += "{TAB}"; break;
 				case '\n':
 				case '\r':          s += "{ENTER}"; break;
