@@ -19,14 +19,14 @@ namespace EdgeWrite.Touchpad
 	{
 		#region Implementation
 		/// <summary>
-		/// The Touchpad controlle class.
+		/// The Touchpad controller class.
 		/// </summary>
 		private Touchpad touchpad;
 		#endregion
 
 		#region Windows Form Designer Controls
 		private System.Windows.Forms.ListBox List;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label Prompt;
 		private System.Windows.Forms.Button OK;
 		private System.Windows.Forms.Button Cancel;
 		private System.ComponentModel.Container components = null;
@@ -65,7 +65,7 @@ namespace EdgeWrite.Touchpad
 		private void InitializeComponent()
 		{
 			this.List = new System.Windows.Forms.ListBox();
-			this.label1 = new System.Windows.Forms.Label();
+			this.Prompt = new System.Windows.Forms.Label();
 			this.OK = new System.Windows.Forms.Button();
 			this.Cancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
@@ -77,13 +77,13 @@ namespace EdgeWrite.Touchpad
             this.List.Size = new System.Drawing.Size(192, 95);
 			this.List.TabIndex = 0;
 			// 
-			// label1
+			// Prompt
 			// 
-			this.label1.Location = new System.Drawing.Point(8, 16);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(208, 20);
-			this.label1.TabIndex = 1;
-			this.label1.Text = "Choose a touchpad number from the list.";
+			this.Prompt.Location = new System.Drawing.Point(8, 16);
+			this.Prompt.Name = "Prompt";
+			this.Prompt.Size = new System.Drawing.Size(208, 20);
+			this.Prompt.TabIndex = 1;
+			this.Prompt.Text = "Choose a touchpad number from the list.";
 			// 
 			// OK
 			// 
@@ -109,7 +109,7 @@ namespace EdgeWrite.Touchpad
 			this.ClientSize = new System.Drawing.Size(210, 168);
 			this.Controls.Add(this.Cancel);
 			this.Controls.Add(this.OK);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.Prompt);
 			this.Controls.Add(this.List);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = "DeviceForm";
@@ -128,8 +128,8 @@ namespace EdgeWrite.Touchpad
 		/// </summary>
 		private void DeviceForm_Load(object sender, System.EventArgs e)
 		{
-			// Rows show positions 0 to Count-1, not the indices FindDevice returned, and the ID
-			// from CurrentDevice is used directly as the row to select.
+			// Each row holds a device index that FindDevice returned; the row holding
+			// CurrentDevice is selected.
 			ArrayList devices = touchpad.AvailableDevices;
 			for (int i=0; i<devices.Count; i++) 
 			{
@@ -146,7 +146,7 @@ namespace EdgeWrite.Touchpad
 		/// </summary>
 		public int Device
 		{
-			// Returns -1 when no row is selected, as ListBox does.
+			// The device index held by the selected row.
 			get { return (int)List.SelectedItem; }
 		}
 

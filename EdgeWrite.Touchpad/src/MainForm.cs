@@ -123,7 +123,7 @@ namespace EdgeWrite.Touchpad
         private System.Windows.Forms.MenuItem Web;
         private System.Windows.Forms.MenuItem Chart;
         private System.Windows.Forms.MenuItem FillForm;
-        private System.Windows.Forms.MenuItem menuItem2;
+        private System.Windows.Forms.MenuItem Separator9;
         private System.Windows.Forms.MenuItem WordPredict;
         private System.Windows.Forms.MenuItem Separator1;
         private System.Windows.Forms.MenuItem NoAccents;
@@ -158,7 +158,7 @@ namespace EdgeWrite.Touchpad
             {
                 case Touchpad.InitResult.DriverError:
                     MessageBox.Show("No Synaptics drivers found. The program must exit.", "No Drivers Found", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    Win32.PostMessage(this.Handle, 16, 0, 0);
+                    Win32.PostMessage(this.Handle, Win32.WM_CLOSE, 0, 0);
                     break;
                 case Touchpad.InitResult.DeviceError:
                     MessageBox.Show("No Synaptics touchpad found. The Touchpad menu must be disabled.", "No Touchpad Found", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -173,7 +173,7 @@ namespace EdgeWrite.Touchpad
 
             if (_ew.Plane == EwRectangle.Empty)
             {
-                _ew.Plane = (EwRectangle)ClientRectangle;
+                _ew.Plane = ClientRectangle;
                 _pw.CenterResultAt = _ew.Plane.Center;
             }
 
@@ -376,7 +376,7 @@ namespace EdgeWrite.Touchpad
             this.EdgeWriteMenu = new System.Windows.Forms.MenuItem();
             this.NoModes = new System.Windows.Forms.MenuItem();
             this.NoAccents = new System.Windows.Forms.MenuItem();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
+            this.Separator9 = new System.Windows.Forms.MenuItem();
             this.DefineSquare = new System.Windows.Forms.MenuItem();
             this.FillForm = new System.Windows.Forms.MenuItem();
             this.DrawOutside = new System.Windows.Forms.MenuItem();
@@ -704,7 +704,7 @@ namespace EdgeWrite.Touchpad
             this.EdgeWriteMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                                            this.NoModes,
                                                                                            this.NoAccents,
-                                                                                           this.menuItem2,
+                                                                                           this.Separator9,
                                                                                            this.DefineSquare,
                                                                                            this.FillForm,
                                                                                            this.DrawOutside,
@@ -730,10 +730,10 @@ namespace EdgeWrite.Touchpad
             this.NoAccents.Text = "No &Accents";
             this.NoAccents.Click += new System.EventHandler(this.NoAccents_Click);
             // 
-            // menuItem2
+            // Separator9
             // 
-            this.menuItem2.Index = 2;
-            this.menuItem2.Text = "-";
+            this.Separator9.Index = 2;
+            this.Separator9.Text = "-";
             // 
             // DefineSquare
             // 
@@ -1302,7 +1302,7 @@ namespace EdgeWrite.Touchpad
         {
             if (WindowState != FormWindowState.Minimized && _fillForm)
             {
-                _ew.Plane = (EwRectangle)ClientRectangle;
+                _ew.Plane = ClientRectangle;
                 _pw.CenterResultAt = _ew.Plane.Center;
                 Invalidate();
             }
@@ -1321,7 +1321,7 @@ namespace EdgeWrite.Touchpad
         /// </summary>
         private void OnTouchpadFingerDown(Touchpad.Touchpad_EventArgs e)
         {
-            PointF pt = _ew.MapToPlane((PointF)e.Pt, (EwRectangle)_touchpad.Bezel, (EwRectangle)ClientRectangle);
+            PointF pt = _ew.MapToPlane(e.Pt, _touchpad.Bezel, ClientRectangle);
             _ew.AddPoint(pt);
             this.Invalidate();
         }
@@ -1331,7 +1331,7 @@ namespace EdgeWrite.Touchpad
         /// </summary>
         private void OnTouchpadFingerMove(Touchpad.Touchpad_EventArgs e)
         {
-            PointF pt = _ew.MapToPlane((PointF)e.Pt, (EwRectangle)_touchpad.Bezel, (EwRectangle)ClientRectangle);
+            PointF pt = _ew.MapToPlane(e.Pt, _touchpad.Bezel, ClientRectangle);
             _ew.AddPoint(pt);
             this.Invalidate();
         }
@@ -1608,7 +1608,7 @@ namespace EdgeWrite.Touchpad
             }
             else
             {
-                _ew.StopDefine((EwRectangle)ClientRectangle);
+                _ew.StopDefine(ClientRectangle);
                 _pw.CenterResultAt = _ew.Plane.Center;
                 BackColor = SystemColors.Control;
             }
@@ -1619,7 +1619,7 @@ namespace EdgeWrite.Touchpad
             _fillForm = !_fillForm;
             if (_fillForm)
             {
-                _ew.Plane = (EwRectangle)ClientRectangle;
+                _ew.Plane = ClientRectangle;
                 _pw.CenterResultAt = _ew.Plane.Center;
                 Invalidate();
             }

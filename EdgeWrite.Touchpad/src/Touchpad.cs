@@ -15,7 +15,7 @@ using System.Threading;
 namespace EdgeWrite.Touchpad
 {
     /// <summary>
-    /// Manager class for Syntouch touchpad.
+    /// Manager class for Synaptics touchpad.
     /// </summary>
     public partial class Touchpad
     {
@@ -54,7 +54,7 @@ namespace EdgeWrite.Touchpad
         private bool ignorePackets;
 
         /// <summary>
-        /// Syntouch control.
+        /// Synaptics control.
         /// </summary>
         private SynAPICtrl api;
 
