@@ -46,7 +46,7 @@ namespace EdgeWrite.EyeWrite {
     private System.Windows.Forms.ToolStripMenuItem SetWindow;
     private System.Windows.Forms.Timer _timer;            // indicates cursor has dwelled in a corner long enough
     private float _timeFactor;                            // factored timeout for dwell recognition
-    private int _minimumTimeout;                          // minimum dwell timout in milliseconds
+    private int _minimumTimeout;                          // minimum dwell timeout in milliseconds
     private int _entryTime;                               // time when dwelling began
     private int _exitTime;                                // time when dwelling ended
     private int _totalSaccadeTime;                        // accumulates ms
@@ -58,7 +58,7 @@ namespace EdgeWrite.EyeWrite {
     private bool _flashBoundary;                          // true to flash boundary when lookaway occurs; else, false
     private System.Windows.Forms.ToolStripMenuItem DeactivateMouse;
     private System.Windows.Forms.ToolStripSeparator Separator2;
-    private Process _notepadH;                            // notepad handle
+    private Process _notepad;                             // notepad process
     private EwResult _lastPeek;                           // last popped gesture
     private System.Windows.Forms.ToolStripMenuItem WordPrediction;
     private System.Windows.Forms.ToolStripSeparator Separator3;
@@ -99,7 +99,7 @@ namespace EdgeWrite.EyeWrite {
       _minimumTimeout = 220;
 
       //
-      // initialize recognition fileds
+      // initialize recognition fields
       //
       _ew.DisableModes = true;
       _ew.SetPercent(EwRegion.Corners, new SizeF(0.40F, 0.40F), false);
@@ -136,7 +136,7 @@ namespace EdgeWrite.EyeWrite {
       _active = false;
       _lookingAway = false;
       _lastPeek = null;
-      _notepadH = null;
+      _notepad = null;
 
       _timer = new System.Windows.Forms.Timer();
       _timer.Enabled = false;
@@ -149,7 +149,7 @@ namespace EdgeWrite.EyeWrite {
       _sndRec = WobbrockLib.Devices.SoundEx.LoadSoundResource(typeof(MainForm), "rsc.Rec.wav");
 
       // Initialize object used to synchronize access to events.
-      // Failure to syncrhonize access to these events will lead to errors when
+      // Failure to synchronize access to these events will lead to errors when
       // simultaneous calls are made to the event when it handles calls on multiple threads.
       _lockObject = new Object();
 
@@ -190,14 +190,14 @@ namespace EdgeWrite.EyeWrite {
       // restores this form from a file using binary format
       //
 
-      EyeWrite.MainForm ewo = null;
+      EyeWrite.MainForm form = null;
       Stream stm = null;
       try {
         // open a binary stream for reading
         BinaryFormatter binfmt = new BinaryFormatter();
         binfmt.Binder = new SettingsBinder();
         stm = new FileStream(file, FileMode.Open, FileAccess.Read);
-        ewo = (EyeWrite.MainForm) binfmt.Deserialize(stm);
+        form = (EyeWrite.MainForm) binfmt.Deserialize(stm);
       } catch(FileNotFoundException ex) {
         Console.WriteLine("{0}", ex);
       } catch(Exception ex) {
@@ -206,7 +206,7 @@ namespace EdgeWrite.EyeWrite {
         // close the stream
         if(stm != null) stm.Close();
       } //try-catch
-      return ewo;
+      return form;
     }
 
     private sealed class SettingsBinder : SerializationBinder {
@@ -639,7 +639,7 @@ namespace EdgeWrite.EyeWrite {
       if(_active == true) this.ReleaseMouse();
       HideMouse.Checked = !_visible;
       WordPrediction.Checked = _ew.IsWordEngineStarted;
-      Notepad.Checked = (_notepadH != null) && !_notepadH.HasExited;
+      Notepad.Checked = (_notepad != null) && !_notepad.HasExited;
     }
 
     private void ActivateMouse_Click(object sender, System.EventArgs e) {
@@ -693,11 +693,11 @@ namespace EdgeWrite.EyeWrite {
 
     private void Notepad_Click(object sender, System.EventArgs e) {
 
-      if(_notepadH == null || _notepadH.HasExited == true) {
-        _notepadH = Process.Start("Notepad.exe");
+      if(_notepad == null || _notepad.HasExited == true) {
+        _notepad = Process.Start("Notepad.exe");
       }
       else {
-        _notepadH.CloseMainWindow();
+        _notepad.CloseMainWindow();
       }
     }
     
