@@ -18,7 +18,7 @@ namespace EdgeWrite.Joystick {
     private System.Windows.Forms.MenuItem FileMenu;
     private System.Windows.Forms.MenuItem About;
     private System.Windows.Forms.MenuItem EdgeWriteMenu;
-    private System.Windows.Forms.MenuItem TouchpadMenu;
+    private System.Windows.Forms.MenuItem JoystickMenu;
     private System.Windows.Forms.MenuItem DrawingMenu;
     private System.Windows.Forms.MenuItem LoggingMenu;
     private MenuItem NoModes;
@@ -95,7 +95,7 @@ namespace EdgeWrite.Joystick {
     private long _enteredCenter;
     /// <summary>
     /// Dwell length in milliseconds. The handlers compare it against tick differences after
-    /// multiplying by 10000.
+    /// multiplying by TimeSpan.TicksPerMillisecond.
     /// </summary>
     private long _segmentMs;
     /// <summary>
@@ -129,7 +129,7 @@ namespace EdgeWrite.Joystick {
       this.WordPredict = new System.Windows.Forms.MenuItem();
       this.Separator3 = new System.Windows.Forms.MenuItem();
       this.Exit = new System.Windows.Forms.MenuItem();
-      this.TouchpadMenu = new System.Windows.Forms.MenuItem();
+      this.JoystickMenu = new System.Windows.Forms.MenuItem();
       this.AxisMenu = new System.Windows.Forms.MenuItem();
       this.RightAxis = new System.Windows.Forms.MenuItem();
       this.LeftAxis = new System.Windows.Forms.MenuItem();
@@ -188,7 +188,7 @@ namespace EdgeWrite.Joystick {
       // 
       this.MainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.FileMenu,
-            this.TouchpadMenu,
+            this.JoystickMenu,
             this.EdgeWriteMenu,
             this.WindowMenu,
             this.HelpMenu});
@@ -235,15 +235,15 @@ namespace EdgeWrite.Joystick {
       this.Exit.Text = "E&xit";
       this.Exit.Click += new System.EventHandler(this.Exit_Click);
       // 
-      // TouchpadMenu
+      // JoystickMenu
       // 
-      this.TouchpadMenu.Index = 1;
-      this.TouchpadMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+      this.JoystickMenu.Index = 1;
+      this.JoystickMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.AxisMenu,
             this.PollMenu,
             this.DwellMenu,
             this.Calibrate});
-      this.TouchpadMenu.Text = "&Joystick";
+      this.JoystickMenu.Text = "&Joystick";
       // 
       // AxisMenu
       // 
@@ -698,7 +698,7 @@ namespace EdgeWrite.Joystick {
       // flickering.
       SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
       
-      _ew = new Recognizer();;
+      _ew = new Recognizer();
       _lw = _ew.Logger;
       _pw = _ew.Painter;
 
@@ -785,8 +785,7 @@ namespace EdgeWrite.Joystick {
     /// <param name="sender">The event source.</param>
     /// <param name="e">A KeyPressEventArgs.</param>
     private void MainForm_KeyPress( object sender, KeyPressEventArgs e ) {
-      // 0x1B is the ESC character.
-      if( e.KeyChar == 0x1B ) { // ESC
+      if( e.KeyChar == (char)Keys.Escape ) {
         this.Close();
       }
     }
@@ -855,14 +854,14 @@ namespace EdgeWrite.Joystick {
     /// <param name="e">A PolledJoystickEventArgs.</param>
     private void OnJoystickPolled( object source, PolledJoystickEventArgs e ) {
       // DateTime ticks are 100 ns each, so every dwell limit below turns milliseconds into ticks
-      // by multiplying by 10000. With the default 100 ms that is 1,000,000 ticks.
+      // by TimeSpan.TicksPerMillisecond. With the default 100 ms that is 1,000,000 ticks.
       long now = System.DateTime.Now.Ticks;
       
       // convert e into a PointF
       PointF pt = GetPointFromAxis( e );
       
       // map the converted point from joystick space into the current plane
-      pt = _ew.MapToPlane( pt, (EwRectangle) _joystick.CoordinatePlane );
+      pt = _ew.MapToPlane( pt, _joystick.CoordinatePlane );
 
       // hit test determines which region we are in
       EwRegion zone = _ew.HitTest( pt, false );
@@ -880,7 +879,7 @@ namespace EdgeWrite.Joystick {
             _enteredCenter = now;
             _ew.AddPoint( pt );
             Invalidate();
-          } else if( now - _enteredCenter > _segmentMs * 10000) {
+          } else if( now - _enteredCenter > _segmentMs * TimeSpan.TicksPerMillisecond) {
             Segment( now );
           }
           // Returning here keeps the code below from clearing the dwell timer on every poll while
@@ -925,7 +924,7 @@ namespace EdgeWrite.Joystick {
             _enteredCenter = now;
             _ew.AddPoint( pt );
             Invalidate();
-          } else if( now - _enteredCenter > 2 * _segmentMs * 10000) {
+          } else if( now - _enteredCenter > 2 * _segmentMs * TimeSpan.TicksPerMillisecond) {
             Segment( now );
           }
           return;
@@ -942,7 +941,7 @@ namespace EdgeWrite.Joystick {
               _enteredCenter = now;
               _ew.AddPoint( pt );
               Invalidate();
-            } else if( (now - _enteredCenter) > 0.5 * _segmentMs * 10000) {
+            } else if( (now - _enteredCenter) > 0.5 * _segmentMs * TimeSpan.TicksPerMillisecond) {
               Segment( now );
             }
             return;
@@ -1148,7 +1147,7 @@ namespace EdgeWrite.Joystick {
     #endregion
 
 
-    #region touchpad menu
+    #region joystick menu
 
     /// <summary>
     /// Use the joystick's right axis, left axis, or d-pad control input.
@@ -1285,7 +1284,7 @@ namespace EdgeWrite.Joystick {
     #endregion
 
 
-    #region eGdEwwrite event handler cracking
+    #region edgewrite menu
 
     // MODES
 
