@@ -534,14 +534,14 @@ namespace TetComp
         /// </summary>
         private void Init()
         {
-            global::System.Runtime.InteropServices.ComTypes.IConnectionPoint? tmp = null;
+            global::System.Runtime.InteropServices.ComTypes.IConnectionPoint? connectionPoint = null;
             // The 16 bytes form the identifier passed to FindConnectionPoint; changing any byte
             // makes the lookup target a different interface.
             global::System.Guid eventsGuid = new global::System.Guid(new byte[] { 0x92, 0x84, 0x5C, 0xE1, 0x37, 0xD7, 0xBD, 0x47, 0x8E, 0xDE, 0x9B, 0x6F, 0x5B, 0xAC, 0x13, 0xA5 });
             // FindConnectionPoint takes the identifier by ref and returns the matching connection
-            // point through tmp.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out tmp);
-            this.m_ConnectionPoint = tmp;
+            // point through connectionPoint.
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             // A fresh list starts each connection point's set of sinks, so later removes only see
             // sinks advised on it.
             this.m_aEventSinkHelpers = new global::System.Collections.ArrayList();
