@@ -72,12 +72,12 @@ namespace SYNCTRLLib
         /// </summary>
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // Interface id passed to FindConnectionPoint to select this event interface's
             // connection point; the bytes must stay exactly as given.
-            Guid tmp2 = new System.Guid(new byte[] { 224, 82, 254, 103, 210, 61, 191, 75, 157, 162, 215, 149, 49, 127, 101, 49 });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            this.m_ConnectionPoint = tmp;
+            Guid iid = new System.Guid(new byte[] { 224, 82, 254, 103, 210, 61, 191, 75, 157, 162, 215, 149, 49, 127, 101, 49 });
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -95,14 +95,14 @@ namespace SYNCTRLLib
                 {
                     this.Init();
                 }
-                _ISynDeviceCtrlEvents_SinkHelper tmp = new _ISynDeviceCtrlEvents_SinkHelper();
-                int tmp2 = 0;
+                _ISynDeviceCtrlEvents_SinkHelper sinkHelper = new _ISynDeviceCtrlEvents_SinkHelper();
+                int cookie = 0;
                 // Advise runs before the sink enters the list; if it throws, nothing is stored and
                 // the provider keeps its connection point for the next attempt.
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_OnPacketDelegate = h;
-                this.m_aEventSinkHelpers.Add(tmp);
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnPacketDelegate = h;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -120,20 +120,20 @@ namespace SYNCTRLLib
                 {
                     // Count is taken before the loop; since the loop breaks right after RemoveAt,
                     // the stale bound is never used to index past the end.
-                    int tmp = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < tmp; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
-                        _ISynDeviceCtrlEvents_SinkHelper tmp2 = (_ISynDeviceCtrlEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-                        if ((tmp2.m_OnPacketDelegate != null) && tmp2.m_OnPacketDelegate.Equals(h))
+                        _ISynDeviceCtrlEvents_SinkHelper sinkHelper = (_ISynDeviceCtrlEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_OnPacketDelegate != null) && sinkHelper.m_OnPacketDelegate.Equals(h))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             // Unadvise uses the cookie saved at add time; once it returns, the COM
                             // source stops calling this sink.
-                            this.m_ConnectionPoint.Unadvise(tmp2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // The count was taken before RemoveAt, so 1 means the sink just
                             // removed was the last one; the connection point is released and both
                             // fields are reset, and the next add_OnPacket calls Init again.
-                            if (tmp == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -204,10 +204,10 @@ namespace SYNCTRLLib
         /// </summary>
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            Guid tmp2 = new System.Guid(new byte[] { 113, 30, 62, 9, 139, 71, 160, 67, 138, 2, 62, 48, 116, 176, 129, 224 });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            this.m_ConnectionPoint = tmp;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+            Guid iid = new System.Guid(new byte[] { 113, 30, 62, 9, 139, 71, 160, 67, 138, 2, 62, 48, 116, 176, 129, 224 });
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -223,12 +223,12 @@ namespace SYNCTRLLib
                 {
                     this.Init();
                 }
-                _ISynAPICtrlEvents_SinkHelper tmp = new _ISynAPICtrlEvents_SinkHelper();
-                int tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_OnNotifyDelegate = h;
-                this.m_aEventSinkHelpers.Add(tmp);
+                _ISynAPICtrlEvents_SinkHelper sinkHelper = new _ISynAPICtrlEvents_SinkHelper();
+                int cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnNotifyDelegate = h;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -242,17 +242,17 @@ namespace SYNCTRLLib
             {
                 if (this.m_aEventSinkHelpers != null)
                 {
-                    int tmp = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < tmp; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
-                        _ISynAPICtrlEvents_SinkHelper tmp2 = (_ISynAPICtrlEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-                        if ((tmp2.m_OnNotifyDelegate != null) && tmp2.m_OnNotifyDelegate.Equals(h))
+                        _ISynAPICtrlEvents_SinkHelper sinkHelper = (_ISynAPICtrlEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_OnNotifyDelegate != null) && sinkHelper.m_OnNotifyDelegate.Equals(h))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(tmp2.m_dwCookie);
-                            // tmp holds the count before removal, so 1 means the list is now
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            // count was taken before removal, so 1 means the list is now
                             // empty.
-                            if (tmp == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -315,10 +315,10 @@ namespace SYNCTRLLib
 
         void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            Guid tmp2 = new System.Guid(new byte[] { 88, 248, 63, 118, 31, 66, 18, 78, 181, 165, 198, 59, 146, 133, 175, 87 });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            this.m_ConnectionPoint = tmp;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
+            Guid iid = new System.Guid(new byte[] { 88, 248, 63, 118, 31, 66, 18, 78, 181, 165, 198, 59, 146, 133, 175, 87 });
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -334,12 +334,12 @@ namespace SYNCTRLLib
                 {
                     this.Init();
                 }
-                _ISynDisplayCtrlEvents_SinkHelper tmp = new _ISynDisplayCtrlEvents_SinkHelper();
-                int tmp2 = 0;
-                this.m_ConnectionPoint.Advise(tmp, out tmp2);
-                tmp.m_dwCookie = tmp2;
-                tmp.m_OnMessageDelegate = h;
-                this.m_aEventSinkHelpers.Add(tmp);
+                _ISynDisplayCtrlEvents_SinkHelper sinkHelper = new _ISynDisplayCtrlEvents_SinkHelper();
+                int cookie = 0;
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnMessageDelegate = h;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -353,18 +353,18 @@ namespace SYNCTRLLib
             {
                 if (this.m_aEventSinkHelpers != null)
                 {
-                    int tmp = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < tmp; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
-                        _ISynDisplayCtrlEvents_SinkHelper tmp2 = (_ISynDisplayCtrlEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-                        if ((tmp2.m_OnMessageDelegate != null) && tmp2.m_OnMessageDelegate.Equals(h))
+                        _ISynDisplayCtrlEvents_SinkHelper sinkHelper = (_ISynDisplayCtrlEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                        if ((sinkHelper.m_OnMessageDelegate != null) && sinkHelper.m_OnMessageDelegate.Equals(h))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
-                            this.m_ConnectionPoint.Unadvise(tmp2.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             // Count 1 before removal means this was the final sink, so the
                             // connection point is released and Init will run again on the next
                             // add.
-                            if (tmp == 1)
+                            if (count == 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
