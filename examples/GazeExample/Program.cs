@@ -1,5 +1,5 @@
 /*
- * Example: subscribes to the eye tracker's client events through 002's own event provider, as the
+ * Example: subscribes to the eye tracker's client events through TetComp's own event provider, as the
  * runtime does for a COM object (the provider named by the _Event interface's ComEventInterface
  * attribute, created on the tracker as its connection-point container), against the stand-in
  * tracker in stubs/Tracker, and prints what arrives: a calibration point, then gaze samples that

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the touchpad driver's COM server and its touchpad (a device this machine lacks):
- * managed API, device and packet objects that implement 001's interfaces. The touchpad is a small
+ * managed API, device and packet objects that implement SYNCTRLLib's interfaces. The touchpad is a small
  * window; dragging the mouse on it is a finger on the pad, reported as absolute packets in the
  * device's coordinate range while the button is held, and nothing once it is let go.
  */
