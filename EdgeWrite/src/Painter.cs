@@ -392,20 +392,20 @@ namespace EdgeWrite
 			if( _drawWords && _ew._wp.IsOpen)
 			{
 				string[] words = _ew._wp.CurrentWords;
-				SolidBrush unlockedBrush = new SolidBrush(
+				SolidBrush wordBrush = new SolidBrush(
 					_ew._wp.IsLocked ? _lockedWordColor : _unlockedWordColor);
 				PointF tL = GetWordPt(g, EwRegion.TopLeft, words[0]);
-				g.DrawString(words[0], _wordFont, unlockedBrush, tL);
+				g.DrawString(words[0], _wordFont, wordBrush, tL);
 				
 				tL = GetWordPt(g, EwRegion.TopRight, words[1]);
-				g.DrawString(words[1], _wordFont, unlockedBrush, tL);
+				g.DrawString(words[1], _wordFont, wordBrush, tL);
 
 				tL = GetWordPt(g, EwRegion.BottomRight, words[2]);
-				g.DrawString(words[2], _wordFont, unlockedBrush, tL);
+				g.DrawString(words[2], _wordFont, wordBrush, tL);
 
 				tL = GetWordPt(g, EwRegion.BottomLeft, words[3]);
-				g.DrawString(words[3], _wordFont, unlockedBrush, tL);
-				unlockedBrush.Dispose();
+				g.DrawString(words[3], _wordFont, wordBrush, tL);
+				wordBrush.Dispose();
 			}
 		} // end Paint()
 

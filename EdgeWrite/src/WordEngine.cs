@@ -342,7 +342,7 @@ namespace EdgeWrite
                 if (_autospaced)
                 {
                     autospace = AutospaceTest(ch);
-                    if (autospace != 0)
+                    if (autospace != Autospace.None)
                     {
                         _prefix = HistoryBackward();
                         _prefix.Word += ch;
@@ -353,7 +353,7 @@ namespace EdgeWrite
                         }
                     }
                 }
-                if (autospace == 0)
+                if (autospace == Autospace.None)
                 {
                     _prefix.Word += ch;
                     _prefix.CompIndex = -1;  // decompose now (probably) invalid for this word
