@@ -31,25 +31,25 @@ namespace TetComp
 		/// The gaze payload arrives as a plain object and is passed on without being cast or
 		/// inspected here.
 		/// </summary>
-		public void OnGazeData(object someActiveXObject)
+		public void OnGazeData(object gazeDataHolder)
 		{
 			if (m_OnGazeDataDelegate != null)
-				m_OnGazeDataDelegate.Invoke(someActiveXObject);
+				m_OnGazeDataDelegate.Invoke(gazeDataHolder);
 		}
-		public void OnCalibrationGazeData(object someActiveXObject)
+		public void OnCalibrationGazeData(object gazeDataHolder)
 		{
 			if (m_OnCalibrationGazeDataDelegate != null)
-				m_OnCalibrationGazeDataDelegate.Invoke(someActiveXObject);
+				m_OnCalibrationGazeDataDelegate.Invoke(gazeDataHolder);
 		}
-		public void OnPostGazeData(object someActiveXObject)
+		public void OnPostGazeData(object gazeDataHolder)
 		{
 			if (m_OnPostGazeDataDelegate != null)
-				m_OnPostGazeDataDelegate.Invoke(someActiveXObject);
+				m_OnPostGazeDataDelegate.Invoke(gazeDataHolder);
 		}
-		public void OnPostCalibrationGazeData(object someActiveXObject)
+		public void OnPostCalibrationGazeData(object gazeDataHolder)
 		{
 			if (m_OnPostCalibrationGazeDataDelegate != null)
-				m_OnPostCalibrationGazeDataDelegate.Invoke(someActiveXObject);
+				m_OnPostCalibrationGazeDataDelegate.Invoke(gazeDataHolder);
 		}
 		public void OnTrackingStarted()
 		{
